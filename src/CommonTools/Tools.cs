@@ -447,11 +447,11 @@ namespace CommonTools
         {
             return short.Parse(str, style, System.Globalization.CultureInfo.InvariantCulture);
         }
-        public static int StringToValue_Int32(string str, System.Globalization.NumberStyles style = System.Globalization.NumberStyles.Any)
+        public static int StringToValue_Int32(this string str, System.Globalization.NumberStyles style = System.Globalization.NumberStyles.Any)
         {
             return int.Parse(str, style, System.Globalization.CultureInfo.InvariantCulture);
         }
-        public static double StringToValue_Double(string str, System.Globalization.NumberStyles style = System.Globalization.NumberStyles.Any)
+        public static double StringToValue_Double(this string str, System.Globalization.NumberStyles style = System.Globalization.NumberStyles.Any)
         {
             return double.Parse(str, style, System.Globalization.CultureInfo.InvariantCulture);
         }

@@ -6,6 +6,16 @@ using System.Threading.Tasks;
 
 namespace Measurement
 {
+    /// <summary>
+    /// Results of the checks, compared with the RET_* values that Conf_Query returns.
+    /// </summary>
+    public enum Meas_Cond
+    {
+        NORM_END   = xf074Appli.Define.RET_OK,              // 正常終了
+        RECALC_END = xf074Appli.Define.RET_DEVICE_ERROR,    // 通信失敗
+        ABNORM_END = xf074Appli.Define.RET_NG               // 判定NG
+    }
+
     public class Measure
     {
         public xf074Appli.RecordData meas_data;

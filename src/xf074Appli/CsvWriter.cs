@@ -26,7 +26,7 @@ namespace xf074Appli
         /// <param name="path">csvファイルのパス</param>
         /// <param name="append">追記の場合true</param>
         /// <param name="encoding">エンコード(nullの場合は言語設定から決定)</param>
-        public CsvWriter(string path, bool append, Encoding encoding)
+        public CsvWriter(string path, bool append, Encoding encoding = null)
         {
             // エンコード設定がない場合は自動で設定する
             if (encoding == null)

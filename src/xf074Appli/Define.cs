@@ -333,5 +333,25 @@ namespace xf074Appli {
             END             = 5             // 終了
         }
 
+        // 処理結果
+        public const int RET_OK           = 0;      // 正常終了
+        public const int RET_CANCELED     = 1;      // キャンセル
+        public const int RET_DEVICE_ERROR = 2;      // 機器エラー
+        public const int RET_MUX_ERROR    = 3;      // マルチプレクサエラー
+        public const int RET_NG           = 4;      // 判定NG
+
+        // 読み取り状態(ESR)
+        public const int RD_STATE_REQ_MUX = 0x10;   // マルチプレクサ要求(ESR.NOUNIT)
+        public const int RD_STATE_OCP     = 0x20;   // 過電流
+        public const int RD_STATE_OVP     = 0x40;   // 過電圧
+
+        public enum ModeData {
+            MODE_NOMODE = 0                         // AUTO測定の初期モード(測定+解析)
+        }
+
+        public enum MEAS_MODE {
+            ANABACK = 2                             // 保存データの解析(Meas_Mode.ANALYSIS)
+        }
+
     }
 }

@@ -13,7 +13,6 @@ using System.Resources;
 using CommonTools;
 using xf074Appli.Properties;
 
-using static xf074Appli.Measurement;
 
 namespace xf074Appli
 {
@@ -877,11 +876,11 @@ namespace xf074Appli
             if (usbkey_id == 0)
             {
                 // 確認メッセージ
-                if (mode == (int)Measurement.MODE_RM2612.CHK_2611_SHORT)
+                if (mode == (int)Define.DX_Cond.START_2611SHORT)
                 {
                     ret = MessageBox.Show(Resources.MsgChk2611Short, Resources.StrAppName, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                 }
-                else if (mode == (int)Measurement.MODE_RM2612.CHK_2611_OPEN)
+                else if (mode == (int)Define.DX_Cond.START_2611OPEN)
                 {
                     ret = MessageBox.Show(Resources.MsgChk2611Open, Resources.StrAppName, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                 }
@@ -908,16 +907,16 @@ namespace xf074Appli
                 // パス作成
                 switch (mode)
                 {
-                    case (char)Measurement.MODE_RM2612.CHK_9004_SHORT:
+                    case (char)Define.DX_Cond.START_9004SHORT:
                         file_path += "CHECK_RM9004_SHORT.csv";
                         break;
-                    case (char)Measurement.MODE_RM2612.CHK_2611_SHORT:
+                    case (char)Define.DX_Cond.START_2611SHORT:
                         file_path += "CHECK_RM2611_SHORT.csv";
                         break;
-                    case (char)Measurement.MODE_RM2612.CHK_9004_OPEN:
+                    case (char)Define.DX_Cond.START_9004OPEN:
                         file_path += "CHECK_RM9004_OPEN.csv";
                         break;
-                    case (char)Measurement.MODE_RM2612.CHK_2611_OPEN:
+                    case (char)Define.DX_Cond.START_2611OPEN:
                         file_path += "CHECK_RM2611_OPEN.csv";
                         break;
                 }
@@ -936,7 +935,7 @@ namespace xf074Appli
                             text.ForContWriteCsv(instrument.meas_data, file_path, true);
 
                             // 抵抗測定2端子判定　RM9004ショート
-                            if (mode == (int)Measurement.MODE_RM2612.CHK_9004_SHORT)
+                            if (mode == (int)Define.DX_Cond.START_9004SHORT)
                             {
                                 // The four-terminal potential check runs only if the two-terminal
                                 // check found no contact error.
@@ -983,7 +982,7 @@ namespace xf074Appli
                                     }
                                 }
                             }
-                            else if (mode == (int)Measurement.MODE_RM2612.CHK_9004_OPEN)
+                            else if (mode == (int)Define.DX_Cond.START_9004OPEN)
                             {
                                 if (instrument.meas_data.check2term_err == true)
                                 {
@@ -1011,7 +1010,7 @@ namespace xf074Appli
                 {
                     // The Open check ran from an Open status file and every other check from a
                     // Short file, so that file is returned to Idle.
-                    if (mode == (int)Measurement.MODE_RM2612.CHK_9004_OPEN)
+                    if (mode == (int)Define.DX_Cond.START_9004OPEN)
                     {
                         var fi = new FileInfo(subset.Work_path + "\\Open");
                         StatusFileRename(ref fi, "Idle");
@@ -1028,21 +1027,21 @@ namespace xf074Appli
         // RM9004　確認ファイル出力（2端子短絡）
         private void Short_9004_Click(object sender, EventArgs e)
         {
-            Main_Click((char)Measurement.MODE_RM2612.CHK_9004_SHORT);
+            Main_Click((char)Define.DX_Cond.START_9004SHORT);
         }
         private void Open_9004_Click(object sender, EventArgs e)
         {
-            Main_Click((char)Measurement.MODE_RM2612.CHK_9004_OPEN);
+            Main_Click((char)Define.DX_Cond.START_9004OPEN);
         }
 
         // RM2611　確認ファイル出力（2端子短絡）
         private void Short_2611_Click(object sender, EventArgs e)
         {
-            Main_Click((char)Measurement.MODE_RM2612.CHK_2611_SHORT);
+            Main_Click((char)Define.DX_Cond.START_2611SHORT);
         }
         private void Open_2611_Click(object sender, EventArgs e)
         {
-            Main_Click((char)Measurement.MODE_RM2612.CHK_2611_OPEN);
+            Main_Click((char)Define.DX_Cond.START_2611OPEN);
         }
         // RM2611　確認ファイル出力（標準試料）
         private async void Std_2611_Click(object sender, EventArgs e)
@@ -1206,7 +1205,7 @@ namespace xf074Appli
                 // 状態情報設定
                 State.SetStatus(Resources.StrDX);
                 // 進捗表示設定
-                if (mode == (char)Measurement.MODE_RM2612.CHK_9004_SHORT)
+                if (mode == (char)Define.DX_Cond.START_9004SHORT)
                 {
                     State.SetMeasBarMax(Define.PIN_NUM + Define.ALL_NUM);
                 }

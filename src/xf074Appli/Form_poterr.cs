@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Threading;
 using System.Globalization;
 using CommonTools;
-using Microsoft.VisualBasic.PowerPacks;
 using xf074Appli.Properties;
 
 
