@@ -86,7 +86,6 @@ namespace xf074Appli
             // 
             // Form_set
             // 
-            this.AcceptButton = this.OK_Button;
             this.CancelButton = this.Cancel_Button;
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

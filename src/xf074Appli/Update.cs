@@ -50,9 +50,10 @@ namespace xf074Appli
         Form_progress progress;
         const string FileVersionRemote = "version.json";
         const string FileVersionLocal = "version.json";
-        const string UriLatestSetupRoot = "https://app.updates.example/appli_pc/RM2612APP/";
-        const string UriLatestSetup = "https://app.updates.example/appli_pc/RM2612APP/version.json";
-        const string UriCheckInternet = "https://app.updates.example";
+        // The server's address comes from the setting UpdateServer (default https://app.updates.example).
+        static string UriLatestSetupRoot { get { return UriCheckInternet + "/appli_pc/RM2612APP/"; } }
+        static string UriLatestSetup { get { return UriLatestSetupRoot + FileVersionRemote; } }
+        static string UriCheckInternet { get { return Properties.Settings.Default.UpdateServer; } }
         Form_main f_main;
         String FolderTemporary = Path.GetTempPath();
        

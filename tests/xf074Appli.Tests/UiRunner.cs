@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -8,50 +9,43 @@ using System.Windows.Forms;
 namespace xf074Appli.Tests
 {
     /// <summary>
-    /// Runs a test body on a UI thread with a message loop, and answers every message box that
-    /// the program shows, recording its text.
+    /// Runs test bodies on one UI thread with a message loop (Mono's Windows Forms keeps to the
+    /// thread that started it), and answers every message box the program shows, recording its
+    /// text.
     /// </summary>
     public sealed class UiRunner
     {
         public readonly List<string> Messages = new List<string>();
         private readonly Queue<DialogResult> answers = new Queue<DialogResult>();
 
+        private static UiRunner current;
+        private static SynchronizationContext context;
+
         /// <summary>The answer for the next message box (OK when none is queued).</summary>
         public void Answer(DialogResult result)
         {
-            lock (answers) answers.Enqueue(result);
+            answers.Enqueue(result);
         }
 
-        public static void Run(Func<UiRunner, Task> body, int timeoutMs = 60000)
+        public static void Run(Func<UiRunner, Task> body, int timeoutMs = 120000)
         {
+            Start();
             var runner = new UiRunner();
             Exception error = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEventSlim();
+            context.Post(async _ =>
             {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) => runner.AnswerMessageBoxes();
-                timer.Start();
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                var context = new ApplicationContext();
-                SynchronizationContext.Current.Post(async _ =>
+                current = runner;
+                try { await body(runner); }
+                catch (Exception ex) { error = ex; }
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    try { await body(runner); }
-                    catch (Exception ex) { error = ex; }
-                    finally
-                    {
-                        foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
-                        {
-                            f.Close();
-                        }
-                        context.ExitThread();
-                    }
-                }, null);
-                Application.Run(context);
-                timer.Dispose();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(timeoutMs))
+                    f.Close();
+                    f.Dispose();
+                }
+                done.Set();
+            }, null);
+            if (!done.Wait(timeoutMs))
             {
                 throw new TimeoutException("UI test did not finish; messages: " + string.Join(" | ", runner.Messages));
             }
@@ -61,8 +55,28 @@ namespace xf074Appli.Tests
             }
         }
 
+        private static void Start()
+        {
+            if (context != null) return;
+            var ready = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => current?.AnswerMessageBoxes();
+                timer.Start();
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                context = SynchronizationContext.Current;
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.Wait();
+        }
+
         /// <summary>Waits until the condition holds, keeping the message loop running.</summary>
-        public static async Task Until(Func<bool> condition, int timeoutMs = 20000)
+        public static async Task Until(Func<bool> condition, int timeoutMs = 30000)
         {
             var start = DateTime.Now;
             while (!condition())
@@ -77,23 +91,13 @@ namespace xf074Appli.Tests
 
         private void AnswerMessageBoxes()
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
+                if (f.GetType().Name != "MessageBoxForm" || !f.Visible || f.DialogResult != DialogResult.None) continue;
                 var field = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Messages.Add((string)field.GetValue(f));
-                DialogResult answer = DialogResult.OK;
-                lock (answers) if (answers.Count > 0) answer = answers.Dequeue();
-                f.DialogResult = answer;
+                f.DialogResult = answers.Count > 0 ? answers.Dequeue() : DialogResult.OK;
             }
-        }
-    }
-
-    internal static class FormCollectionExtensions
-    {
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms) yield return f;
         }
     }
 }

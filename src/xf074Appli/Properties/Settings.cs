@@ -89,5 +89,13 @@ namespace xf074Appli.Properties
             get { return (int)this["TFType"]; }
             set { this["TFType"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("https://app.updates.example")]
+        public string UpdateServer
+        {
+            get { return (string)this["UpdateServer"]; }
+            set { this["UpdateServer"] = value; }
+        }
     }
 }
