@@ -89,6 +89,49 @@ namespace xf074Appli.Tests
             }
         }
 
+        /// <summary>Waits until a form of type T is shown (a modal one started by a posted click).</summary>
+        public static async Task<T> WaitForm<T>(Func<T, bool> match = null) where T : Form
+        {
+            T form = null;
+            await Until(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)))) != null);
+            return form;
+        }
+
+        /// <summary>Waits for an open or save file dialog and chooses the given file in it.</summary>
+        public static async Task ChooseFile(string path)
+        {
+            var form = await WaitForm<Form>(f => f.GetType().FullName.Contains("DialogForm"));
+            object dialog = Field<object>(form, "owner");
+            Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Field<Button>(dialog, "openSaveButton").PerformClick();
+        }
+
+        /// <summary>Runs an action on the UI thread after the current step (for clicks that open a modal form).</summary>
+        public static void Post(Action action)
+        {
+            context.Post(_ => action(), null);
+        }
+
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); ; t = t.BaseType)
+            {
+                var field = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+        }
+
+        /// <summary>Raises a control's event as Windows Forms does, through its protected On* method.</summary>
+        public static void Raise(Control control, string onMethod, EventArgs e)
+        {
+            typeof(Control).GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
         private void AnswerMessageBoxes()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
