@@ -45,13 +45,17 @@ namespace xf074Appli
             Cond_Grid.DataSource = table;
         }
 
-        // 保存済みの行を読み込む
+        // 保存済みの行を読み込む（ファイルがなければ空の表で作成）
         private void LoadRows()
         {
             table.Clear();
             if (File.Exists(FilePath))
             {
                 table.ReadXml(FilePath);
+            }
+            else
+            {
+                table.WriteXml(FilePath, XmlWriteMode.WriteSchema);
             }
         }
 
@@ -89,6 +93,7 @@ namespace xf074Appli
         public void dataGridView_Reset()
         {
             table.Clear();
+            table.WriteXml(FilePath, XmlWriteMode.WriteSchema);
         }
 
         // 行数の上限（Define.MAX_ROW）

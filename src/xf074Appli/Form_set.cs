@@ -47,6 +47,13 @@ namespace xf074Appli
 
             // 解析タブのシングル/マルチは計測タブのモードに従う
             u_ana.SetMultiCondition(u_meas.GetMeasMode(), true);
+
+            // Mono closes a modal form as soon as a button with a DialogResult is clicked, before
+            // the button's Click handlers run. The Set button, which must keep this form open while
+            // Form_diff is shown, gets none here, and the flag it sets is cleared after its handler.
+            Button set_button = (Button)u_ana.Controls.Find("Set_Button", true)[0];
+            set_button.DialogResult = DialogResult.None;
+            set_button.Click += (s, e) => close_cancelflg = false;
         }
 
         // タブ切替時：計測タブで選んだモードを解析タブに反映

@@ -411,7 +411,13 @@ namespace xf074Appli
                 {
                     //セットアップファイルを実行
                     Process.Start(GetSetupPath(latest_ver_setup.SetupLists[0].SetupName));
-                    Program.CloseForm(this.f_main);
+                    // Mono ignores Close on a form under a modal dialog, so the open dialogs (the
+                    // settings window) are closed first.
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        f.Close();
+                    }
+                    this.f_main.BeginInvoke((Action)(() => Program.CloseForm(this.f_main)));
                 }
                 catch (Exception)
                 {

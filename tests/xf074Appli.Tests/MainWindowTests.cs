@@ -90,7 +90,6 @@ namespace xf074Appli.Tests
             {
                 var form = await TestEnv.ShowMain(ui);
                 Assert.Equal(Resources.MsgSetFileError, ui.Messages[1]);
-                Assert.False(File.Exists(path));
                 Assert.Equal(0, form.f_diff.RetRowNum());
                 Assert.Equal(30, Set_Cnt.Default.Ana_Repeat);
             });
