@@ -117,6 +117,15 @@ namespace xf074Appli
             }
         }
 
+        // user.config of the settings: Mono's settings provider keeps it elsewhere than
+        // ConfigurationManager reports, and says where through an internal property.
+        private static string UserConfigPath(System.Configuration.Configuration config)
+        {
+            Type mono = Type.GetType("System.Configuration.CustomizableFileSettingsProvider, System");
+            return mono == null ? config.FilePath
+                : (string)mono.GetProperty("UserLocalFullPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        }
+
         // .configファイルから<userSettings>タグ以下〜ターゲットタグ直前迄の文字列を取得
         private string RetSettingsString(string read_path, bool save)
         {
@@ -133,7 +142,7 @@ namespace xf074Appli
 
             // Saving builds a whole config that holds only the Set_Cnt section. Loading returns
             // just the Properties.Settings section, tags included, to be spliced into another
-            // file. Both return "" when the indented section tag is missing.
+            // file. Both return "" when the section tag is missing.
             if (save == true)
             {
                 // 保存のとき
@@ -146,17 +155,17 @@ namespace xf074Appli
 
                 // 次の本体タグ検索
                 stgTarget = "<" + Properties.Set_Cnt.Default.GetType().FullName + ">";
-                // The tag must follow exactly eight spaces, the indent of a section directly under
-                // <userSettings>. i then points at those spaces, so the copied text keeps its
-                // indentation.
-                i = stringData.IndexOf(("        " + stgTarget));
+                // The element's opening tag, found however the writer indented it (.NET indents it
+                // eight spaces under <userSettings>, Mono not at all); the section declarations
+                // name it in an attribute and do not match.
+                i = stringData.IndexOf(stgTarget);
                 if (i == -1)
                 {
                     // 指定のセットタグがない
                     return "";
                 }
                 stgTarget = stgTarget.Insert(1, "/");
-                // The length runs from the indented opening tag to the last matching closing tag.
+                // The length runs from the opening tag to the last matching closing tag.
                 subStg = stringData.LastIndexOf(stgTarget) - i;
                 str = str + "\r\n" + stringData.Substring(i, subStg + stgTarget.Length);
                 // 最後
@@ -167,7 +176,7 @@ namespace xf074Appli
                 // 読込みのとき
                 // 本体タグ検出シーケンス
                 stgTarget = "<" + Properties.Settings.Default.GetType().FullName + ">";
-                i = stringData.IndexOf("        " + stgTarget);
+                i = stringData.IndexOf(stgTarget);
                 if (i == -1)
                 {
                     // 指定のセットタグがない
@@ -208,7 +217,7 @@ namespace xf074Appli
                 // these user-scoped settings.
                 System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal);
                 // デフォルトのユーザー設定ファイルから指定文字列取得
-                string ret = this.RetSettingsString(config.FilePath, true);
+                string ret = this.RetSettingsString(UserConfigPath(config), true);
 
                 // 新規ファイルへ保存
                 System.IO.StreamWriter sw = new System.IO.StreamWriter(saveFlDlg.FileName, false, System.Text.Encoding.GetEncoding("UTF-8"));
@@ -258,7 +267,7 @@ namespace xf074Appli
                 // アプリケーション設定クラス
                 System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal);
                 // 現状のユーザー設定ファイルから指定文字列取得
-                string ret = this.RetSettingsString(config.FilePath, false);
+                string ret = this.RetSettingsString(UserConfigPath(config), false);
 
                 // 過去のユーザー設定ファイルから外部ファイルから文字列取得
                 System.IO.StreamReader sr = new System.IO.StreamReader(loadFlDlg.FileName, System.Text.Encoding.GetEncoding("UTF-8"));
@@ -277,7 +286,7 @@ namespace xf074Appli
                 if (i == -1)
                 {
                     // ターゲットタグがない
-                    System.IO.StreamReader sr2 = new System.IO.StreamReader(config.FilePath, System.Text.Encoding.GetEncoding("UTF-8"));
+                    System.IO.StreamReader sr2 = new System.IO.StreamReader(UserConfigPath(config), System.Text.Encoding.GetEncoding("UTF-8"));
                     string fileStg = sr2.ReadToEnd();
                     sr2.Close();
                     targetStg = "<userSettings>";
@@ -299,7 +308,7 @@ namespace xf074Appli
                 }
 
                 // 現状のユーザー設定ファイルへ置き換え
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(config.FilePath, false, System.Text.Encoding.GetEncoding("UTF-8"));
+                System.IO.StreamWriter sw = new System.IO.StreamWriter(UserConfigPath(config), false, System.Text.Encoding.GetEncoding("UTF-8"));
                 // This overwrites user.config while the application runs; the settings already
                 // loaded in memory stay in use until the restart below.
                 sw.Write(settingStg);

@@ -67,7 +67,11 @@ namespace xf074Appli.Tests
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 context = SynchronizationContext.Current;
                 ready.Set();
-                Application.Run();
+                // Application.Exit (the program's restart) ends a message loop; the next test needs one.
+                while (true)
+                {
+                    Application.Run();
+                }
             });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
