@@ -171,18 +171,9 @@ namespace xf074Appli.Tests
                 }
             }
 
-            /// <summary>stubs/UpdateServer's build, found from the folder holding xf074Appli.slnx.</summary>
             private static string ExePath()
             {
-                var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (dir != null && !File.Exists(Path.Combine(dir.FullName, "xf074Appli.slnx")))
-                {
-                    dir = dir.Parent;
-                }
-                Assert.True(dir != null, "xf074Appli.slnx not found above " + AppDomain.CurrentDomain.BaseDirectory);
-                string path = Path.Combine(dir.FullName, "stubs", "UpdateServer", "bin", "Debug", "net48", "UpdateServer.exe");
-                Assert.True(File.Exists(path), path + " is not built");
-                return path;
+                return Path.Combine(InstrumentStandIn.Repository, "stubs", "UpdateServer", "bin", "Debug", "net48", "UpdateServer.exe");
             }
         }
     }
