@@ -20,6 +20,8 @@ namespace xf074Appli.Tests
 
         public static void Reset()
         {
+            // The program's default output folder and its file dialogs' start folder.
+            Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory));
             File.Copy(Path.Combine(ExeDir, "back.xml"), Path.Combine(Application.StartupPath, "back.xml"), true);
             File.Delete(Path.Combine(Application.StartupPath, "Languages", "lang.txt"));
             File.Delete(Application.UserAppDataPath + "/cont_settings.xml");
