@@ -27,6 +27,22 @@ namespace xf074Appli.Tests
         }
 
         [Fact]
+        public void StartAsksTheKeyAgainAndWithoutItClosesTheWindowInsteadOfMeasuring()
+        {
+            UiRunner.Run(async ui =>
+            {
+                var form = await TestEnv.ShowMain(ui);
+                bool closed = false;
+                form.FormClosed += (s, e) => closed = true;
+                ui.Messages.Clear();
+                form.Start_Button.PerformClick();
+                await UiRunner.Until(() => closed);
+                Assert.Equal(new[] { Properties.Resources.MsgHaspInfoErr }, ui.Messages);
+                Assert.Equal(2, form.usbkey_id);
+            });
+        }
+
+        [Fact]
         public void BehindTheCheckTheMainWindowShowsItsMenuButtonsAndSettingsPanel()
         {
             UiRunner.Run(async ui =>
