@@ -25,6 +25,10 @@ namespace xf074Appli.Tests
             File.Copy(Path.Combine(ExeDir, "back.xml"), Path.Combine(Application.StartupPath, "back.xml"), true);
             File.Delete(Path.Combine(Application.StartupPath, "Languages", "lang.txt"));
             File.Delete(Application.UserAppDataPath + "/cont_settings.xml");
+            // Under Mono, Reset() leaves the stored values when no setting has been read yet in the
+            // process, so one of each is read first.
+            var language = Properties.Settings.Default.Language;
+            var repeat = Properties.Set_Cnt.Default.Ana_Repeat;
             Properties.Settings.Default.Reset();
             Properties.Set_Cnt.Default.Reset();
         }
