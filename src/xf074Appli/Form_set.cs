@@ -75,7 +75,11 @@ namespace xf074Appli
             u_meas.UCtrl_SetMeas_Update();
             u_ana.UCtrl_SetAna_Update();
             u_file.UCtrl_SetFile_Update();
-            u_general.UCtrl_SetGeneral_Update();
+            // The General tab fills its port list at Load, once shown; unshown, the saved port stays.
+            if (u_general.Created)
+            {
+                u_general.UCtrl_SetGeneral_Update();
+            }
             Set_Cnt.Default.Save();
             f_main.Settings.InitControl();
         }
