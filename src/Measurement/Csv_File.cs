@@ -1214,7 +1214,7 @@ namespace Measurement
         public bool ForAMStartupReadCsv(ref VariableData sub)
         {
             string filepath = System.Windows.Forms.Application.ExecutablePath;
-            int cut_pos = filepath.LastIndexOf("\\");
+            int cut_pos = filepath.LastIndexOf(Path.DirectorySeparatorChar);
             filepath = filepath.Substring(0, cut_pos) + "\\RM2612StartUp.csv";
 
             if (FileAccessCheck(filepath, false) == false) return false;

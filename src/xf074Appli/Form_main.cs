@@ -2015,7 +2015,9 @@ namespace xf074Appli
             if (usbkey_id == 1)
             {
                 // Status files are removed on exit, so the external program finds no status while
-                // the tool is closed.
+                // the tool is closed. The watcher is stopped first: under Mono its events arrive
+                // after StatusFileDelete has put the Deleted handler back, which would restore Idle.
+                fileSystemWatcher1.EnableRaisingEvents = false;
                 StatusFileDelete();
             }
 
@@ -2028,6 +2030,10 @@ namespace xf074Appli
         }
 
         // ステータスファイルリネーム
+        // Status files are renamed with Directory.Move, which renames a file as well. Under Mono,
+        // File.Move and FileInfo.MoveTo link the new name and then delete the old one, which the
+        // watcher reports as a deletion that fileSystemWatcher1_Deleted would undo; Directory.Move
+        // is one rename there, as File.Move is on Windows.
         private void StatusFileRename(ref FileInfo r_fi, string str)
         {
             // 操作中はイベントをハンドリングしない
@@ -2041,7 +2047,7 @@ namespace xf074Appli
                     // 強制的終了通知受信後、Idleはリネーム可能　それ以外は却下
                     if (str.Equals("Idle"))
                     {
-                        File.Move(path + "Abort", path + str);
+                        Directory.Move(path + "Abort", path + str);
                         // The watcher filter follows the current status name. The external
                         // program's next rename starts from that name.
                         fileSystemWatcher1.Filter = str;
@@ -2050,7 +2056,8 @@ namespace xf074Appli
                 // 変更先のステータスがない場合
                 else if (!(File.Exists(path + str)))
                 {
-                    r_fi.MoveTo(path + str);
+                    Directory.Move(r_fi.FullName, path + str);
+                    r_fi = new FileInfo(path + str);
                     fileSystemWatcher1.Filter = str;
                 }
             }
@@ -2085,7 +2092,7 @@ namespace xf074Appli
             {
                 if (File.Exists(path + s))
                 {
-                    File.Move(path + s, path + str);
+                    Directory.Move(path + s, path + str);
                     fileSystemWatcher1.Filter = str;
                     break;
                 }
@@ -2308,7 +2315,7 @@ namespace xf074Appli
                         string str = subset.Work_path + "\\";
                         // An unknown status name is renamed back to its old name, so exactly one
                         // known status file remains.
-                        File.Move(str + e.Name, str + e.OldName);
+                        Directory.Move(str + e.Name, str + e.OldName);
                     }
                     break;
             }

@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
@@ -15,8 +14,10 @@ namespace xf074Appli.Tests
         {
             TestEnv.Reset();
             // Under Mono, Settings.Reset() as the first use of the settings in a process leaves the
-            // stored values, so the start in English is made sure of here.
+            // stored values, so the start in English is made sure of here (past the first start, so
+            // Languages/lang.txt beside the test host plays no part).
             Settings.Default.Language = "en-US";
+            Settings.Default.IsUpgrade = true;
             Settings.Default.Save();
         }
 
@@ -57,26 +58,27 @@ namespace xf074Appli.Tests
                     foreach (var c in cases)
                     {
                         // ChangeLanguage saves the choice, shows the notice and calls
-                        // Program.RestartApplication, whose Application.Exit closes every form and ends
-                        // the UI thread's message loop (ApplicationExit); UiRunner runs a new loop, on
-                        // which the body goes on, and the test then starts the program as the restart
-                        // would.
-                        bool loopEnded = false;
-                        EventHandler ended = (s, e) => loopEnded = true;
-                        Application.ApplicationExit += ended;
-                        try
+                        // Program.RestartApplication, whose Application.Exit asks every form to close
+                        // (CloseReason.ApplicationExitCall) and then posts the quit that ends the UI
+                        // thread's message loop. Cancelling that close makes Exit return before the
+                        // quit, so the loop and its synchronization context stay as they are, and the
+                        // test then starts the program as the restart would.
+                        bool exitRequested = false;
+                        form.FormClosing += (s, e) =>
                         {
-                            ui.Messages.Clear();
-                            UiRunner.Field<ToolStripMenuItem>(form, c.Item).PerformClick();
-                            Assert.True(form.IsDisposed, "the exit closes the main window");
-                            await UiRunner.Until(() => loopEnded);
-                        }
-                        finally
-                        {
-                            Application.ApplicationExit -= ended;
-                        }
+                            if (e.CloseReason == CloseReason.ApplicationExitCall)
+                            {
+                                exitRequested = true;
+                                e.Cancel = true;
+                            }
+                        };
+                        ui.Messages.Clear();
+                        UiRunner.Field<ToolStripMenuItem>(form, c.Item).PerformClick();
+                        Assert.True(exitRequested, "the program exits to restart");
                         // The notice comes in the language being left.
                         Assert.Equal(new[] { Localized("MsgChange", previous) }, ui.Messages);
+                        form.Close();
+                        form.Dispose();
 
                         // The restarted program reads the saved choice.
                         Settings.Default.Reload();

@@ -68,8 +68,12 @@ namespace xf074Appli.Tests
                 context = SynchronizationContext.Current;
                 ready.Set();
                 // Application.Exit (the program's restart) ends a message loop; the next test needs one.
+                // Mono's Application.Run uninstalls the Windows Forms synchronization context when
+                // its loop ends and the next Run puts a plain one in its place, whose awaits resume on
+                // the thread pool; so the runner's context is put back before each loop.
                 while (true)
                 {
+                    SynchronizationContext.SetSynchronizationContext(context);
                     Application.Run();
                 }
             });
