@@ -184,6 +184,8 @@ namespace xf074Appli.Tests
                 UiRunner.Run(async ui =>
                 {
                     var form = await ShowAuto();
+                    // the port the scan at Load finds when the stand-in answers within its 50 ms
+                    Settings.Default.SetCommUsbPort = instrument.Ports + "/" + instrument.Name;
                     int shown = ui.Messages.Count;
                     Rename("Idle", "Short");
                     await BackToIdle();
@@ -202,6 +204,8 @@ namespace xf074Appli.Tests
                 UiRunner.Run(async ui =>
                 {
                     var form = await ShowAuto();
+                    // the port the scan at Load finds when the stand-in answers within its 50 ms
+                    Settings.Default.SetCommUsbPort = instrument.Ports + "/" + instrument.Name;
                     int shown = ui.Messages.Count;
                     Rename("Idle", "Open");
                     await BackToIdle();

@@ -39,6 +39,9 @@ namespace xf074Appli.Tests
             {
                 throw new InvalidOperationException("the instrument's stand-in did not start");
             }
+            // One scan as the program makes it, so that the stand-in's first replies (slow while
+            // mono compiles it) do not miss the 50 ms the program's scan waits.
+            new Communication.Comport().GetComportNames();
         }
 
         public static string Repository

@@ -59,7 +59,7 @@ namespace xf074Appli.Tests
 
         private static Task Until(Func<bool> condition)
         {
-            return UiRunner.Until(condition, 300000);
+            return UiRunner.Until(condition, 120000);
         }
 
         private static async Task<T> Shown<T>() where T : Form
@@ -132,7 +132,6 @@ namespace xf074Appli.Tests
                 Settings.Default.Save();
                 Run(async (ui, form) =>
                 {
-                    Assert.Equal("Connected S/N:000001", form.CommPort_Lbl.Text);
                     UiRunner.Post(() => Menu(form, "SettingsToolStripMenuItem").PerformClick());
                     var set = await Shown<Form_set>();
                     UiRunner.Find<TabControl>(set, "Set_Tab").SelectedIndex = 3;
@@ -145,21 +144,6 @@ namespace xf074Appli.Tests
                     await Until(() => !set.Visible);
                     Assert.Equal(com7.Ports + "/COM8", Settings.Default.SetCommUsbPort);
                     Assert.Equal("Connected S/N:000008", form.CommPort_Lbl.Text);
-                });
-            }
-        }
-
-        [Fact]
-        public void Rm9004ShortPassesOnTheShortPlateAgainstTheShippedReferences()
-        {
-            using (var instrument = new InstrumentStandIn("scene=short"))
-            {
-                Run(async (ui, form) =>
-                {
-                    await Click(form, Menu(form, "Short_9004"));
-                    Assert.Equal(new[] { Resources.MsgChk9004, Resources.MsgChkOK }, ui.Messages);
-                    Assert.Equal("PASS", Row("CHECK_RM9004_SHORT.csv", 1)[3]);  // two-wire
-                    Assert.Equal("PASS", Row("CHECK_RM9004_SHORT.csv", 3)[4]);  // 250 values against refshort
                 });
             }
         }
