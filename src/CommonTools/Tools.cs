@@ -10,6 +10,22 @@ namespace CommonTools
     public static class Tools
     {
         /// <summary>
+        /// The notice sound. Under Mono a system sound plays on a thread that never ends, at full
+        /// load, when there is no sound device (as under Xvfb), so Mono gets the console bell.
+        /// </summary>
+        public static void Beep()
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                System.Media.SystemSounds.Beep.Play();
+            }
+            else
+            {
+                Console.Beep();
+            }
+        }
+
+        /// <summary>
         /// Suppresses every typed character except digits, '.', space, '+', '-', 'e' and 'E', so
         /// signed and exponent forms such as "-1.5e-3" can still be typed. Backspace and the
         /// Ctrl+X, Ctrl+C, Ctrl+V and Ctrl+A control characters also pass, so editing and the

@@ -410,7 +410,7 @@ namespace Measurement
                     //接触者認識音オンなら再生
                     if (Properties.Set_Cnt.Default.General_Notice)
                     {
-                        System.Media.SystemSounds.Beep.Play();
+                        CommonTools.Tools.Beep();
                     }
                     do
                     {

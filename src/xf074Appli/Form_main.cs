@@ -1166,7 +1166,7 @@ namespace xf074Appli
                 else if (Set_Cnt.Default.General_Notice == true)
                 {
                     // 通知音[ポー]
-                    System.Media.SystemSounds.Beep.Play();
+                    Tools.Beep();
                 }
                 // ボタン表示設定
                 Start_Button.Enabled = dispbl = menuStrip1.Enabled = Settings.Enabled = HIOKILOGO_pictureBox.Enabled = true;
@@ -1804,7 +1804,7 @@ namespace xf074Appli
                         if ((cToken.IsCancellationRequested == false) && (mode == (char)Meas_Cond.ABNORM_END) && (Set_Cnt.Default.General_Notice == true))
                         {
                             // 通知音[ポー]
-                            System.Media.SystemSounds.Beep.Play();
+                            Tools.Beep();
                         }
                     }
                     else
@@ -1829,7 +1829,7 @@ namespace xf074Appli
                         if (Set_Cnt.Default.General_Notice == true)
                         {
                             // 通知音[ポー]
-                            System.Media.SystemSounds.Beep.Play();
+                            Tools.Beep();
                         }
                     }
                     // 測定正常終了

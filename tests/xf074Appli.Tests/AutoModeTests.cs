@@ -177,6 +177,26 @@ namespace xf074Appli.Tests
         }
 
         [Fact]
+        public void ShortRunsThe9004ShortCheckWithoutAskingAndGoesBackToIdle()
+        {
+            using (var instrument = new InstrumentStandIn("scene=short"))
+            {
+                UiRunner.Run(async ui =>
+                {
+                    var form = await ShowAuto();
+                    // the port the scan at Load finds when the stand-in answers within its 50 ms
+                    Settings.Default.SetCommUsbPort = instrument.Ports + "/" + instrument.Name;
+                    int shown = ui.Messages.Count;
+                    Rename("Idle", "Short");
+                    await BackToIdle();
+                    Assert.StartsWith("Date,Time,%rdg.", File.ReadAllLines(Path.Combine(work, "CHECK_RM9004_SHORT.csv"))[2]);
+                    Assert.Equal(shown, ui.Messages.Count);
+                    await Close(form);
+                });
+            }
+        }
+
+        [Fact]
         public void OpenRunsThe9004OpenCheckWithoutAskingAndGoesBackToIdle()
         {
             using (var instrument = new InstrumentStandIn("scene=open"))

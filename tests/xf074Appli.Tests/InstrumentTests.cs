@@ -149,6 +149,21 @@ namespace xf074Appli.Tests
         }
 
         [Fact]
+        public void Rm9004ShortPassesOnTheShortPlateAgainstTheShippedReferences()
+        {
+            using (var instrument = new InstrumentStandIn("scene=short"))
+            {
+                Run(async (ui, form) =>
+                {
+                    await Click(form, Menu(form, "Short_9004"));
+                    Assert.Equal(new[] { Resources.MsgChk9004, Resources.MsgChkOK }, ui.Messages);
+                    Assert.Equal("PASS", Row("CHECK_RM9004_SHORT.csv", 1)[3]);  // two-wire
+                    Assert.Equal("PASS", Row("CHECK_RM9004_SHORT.csv", 3)[4]);  // 250 values against refshort
+                });
+            }
+        }
+
+        [Fact]
         public void Rm9004ShortWithAnOpenPinShowsThePinMapWhoseLinksShowTheCleaningInstructions()
         {
             using (var instrument = new InstrumentStandIn("scene=short\npin_open=7"))
@@ -231,6 +246,22 @@ namespace xf074Appli.Tests
                     await Click(form, Menu(form, "Short_2611"));
                     Assert.Equal(new[] { Resources.MsgChk2611Short, Resources.MsgChkOK }, ui.Messages);
                     Assert.Equal("PASS", Row("CHECK_RM2611_SHORT.csv", 1)[3]);
+                });
+            }
+        }
+
+        [Fact]
+        public void Rm2611OpenPassesOnTheOpenFixture()
+        {
+            Set_Cnt.Default.Dev_2611Enable = true;
+            Set_Cnt.Default.Save();
+            using (var instrument = new InstrumentStandIn("scene=open"))
+            {
+                Run(async (ui, form) =>
+                {
+                    await Click(form, Menu(form, "Open_2611"));
+                    Assert.Equal(new[] { Resources.MsgChk2611Open, Resources.MsgChkOK }, ui.Messages);
+                    Assert.Equal("PASS", Row("CHECK_RM2611_OPEN.csv", 1)[3]);
                 });
             }
         }
