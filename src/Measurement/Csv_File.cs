@@ -460,8 +460,8 @@ namespace Measurement
                 {
                     list.Add("----");
                 }
-                list.Add(Define.SPEED[Set_Cnt.Default.Meas_Speed]);
-                list.Add(Settings.Default.TFType.ToString());
+                list.Add(Define.SPEED[form.instrument.meas_data.Meas_Speed]);
+                list.Add(form.instrument.meas_data.TFType.ToString());
                 list.Add(Set_Cnt.Default.Ana_Materal.ValueToString("G"));
                 list.Add(Set_Cnt.Default.Ana_Current.ValueToString("G"));
                 list.Add(Set_Cnt.Default.Ana_Volume.ValueToString("0.0000E+00"));
@@ -1321,6 +1321,9 @@ namespace Measurement
                     if (scol)
                     {
                         parameters = now_line.Split(';');
+                        // A number's decimal comma becomes a point, as in the basic-data reader.
+                        string point = parameters.Length > 1 ? parameters[1].Replace(",", ".") : "";
+                        if (double.TryParse(point, NumberStyles.Float, CultureInfo.InvariantCulture, out _)) parameters[1] = point;
                     }
                     else
                     {
@@ -1358,7 +1361,7 @@ namespace Measurement
                     }
                     else
                     {
-                        foreach (var com in Define.COMMAND_HEAD.Select((item, index) => new { item, index }))
+                        foreach (var com in Define.COMMAND_HEAD.Select((item, index) => new { item, index }).Skip(Define.MEAS_NUM))
                         {
                             if (com.item.Equals(parameters[0]))
                             {

@@ -62,7 +62,7 @@ namespace xf074Appli
                     // comma decimals.
                     for (int icount = 0; icount < data.Count; icount++)
                     {
-                        if (data[icount] != null)
+                        if (!string.IsNullOrEmpty(data[icount]))
                         {
                             // Fields that IsDoubleQuotation reports as quoted keep their periods;
                             // every period in any other field becomes a comma.

@@ -45,17 +45,14 @@ namespace xf074Appli
             Cond_Grid.DataSource = table;
         }
 
-        // 保存済みの行を読み込む（ファイルがなければ空の表で作成）
+        // 保存済みの行を読み込む（ファイルがなければ空の表）
         private void LoadRows()
         {
             table.Clear();
-            if (File.Exists(FilePath))
+            // An imported export without rows leaves the file empty.
+            if (File.Exists(FilePath) && new FileInfo(FilePath).Length > 0)
             {
                 table.ReadXml(FilePath);
-            }
-            else
-            {
-                table.WriteXml(FilePath, XmlWriteMode.WriteSchema);
             }
         }
 

@@ -75,9 +75,9 @@ namespace xf074Appli
         {
             // 文字列を数値に変換
             double dvalue = CommonTools.Parse.StringToValue_Double(str);
-            // Negative values and values above the top boundary are rejected before any index is
-            // computed, so the stored range index stays within the loop's bounds.
-            if (dvalue < 0.0 || dvalue > 1.2e7)
+            // Negative values and values at or above the top boundary are rejected before any index
+            // is computed, so the stored range index stays within the loop's bounds.
+            if (dvalue < 0.0 || dvalue >= 1.2e7)
             {
                 return false;
             }
@@ -98,8 +98,6 @@ namespace xf074Appli
                     break;
                 }
             }
-            // If no boundary is above the value within RANGE_NUM entries, i ends equal to
-            // Define.RANGE_NUM and that count itself is stored.
             Properties.Set_Cnt.Default.Meas_Range = i;
             
             return true;

@@ -344,7 +344,7 @@ namespace xf074Appli
             {
                 //一時フォルダにセットアップファイルをダウンロファイル
                 path_setup = GetSetupPath(latest_ver_setup.SetupLists[0].SetupName);
-                Uri UriLatest = new Uri(string.Format("{0}/{1}", UriLatestSetupRoot, latest_ver_setup.SetupLists[0].SetupName));
+                Uri UriLatest = new Uri(string.Format("{0}{1}", UriLatestSetupRoot, latest_ver_setup.SetupLists[0].SetupName));
                 progress = new Form_progress();
 
                 progress.Label = Properties.Resources.MsgUpdateDownloading;

@@ -222,8 +222,9 @@ namespace xf074Appli
                 // 新規ファイルへ保存
                 System.IO.StreamWriter sw = new System.IO.StreamWriter(saveFlDlg.FileName, false, System.Text.Encoding.GetEncoding("UTF-8"));
 
-                // 接点設定ファイルを読み込んで追加
-                System.IO.StreamReader sr_c = new System.IO.StreamReader(System.Windows.Forms.Application.UserAppDataPath + "\\cont_settings.xml", System.Text.Encoding.GetEncoding("UTF-8"));
+                // 接点設定ファイルを読み込んで追加 (the file is optional: without it, no rows are added)
+                string cont_path = System.Windows.Forms.Application.UserAppDataPath + "\\cont_settings.xml";
+                System.IO.TextReader sr_c = System.IO.File.Exists(cont_path) ? new System.IO.StreamReader(cont_path, System.Text.Encoding.GetEncoding("UTF-8")) : (System.IO.TextReader)new System.IO.StringReader("");
                 // ret is "" when user.config has no Set_Cnt section. The export then holds only
                 // the contact XML with no </configuration>, and loading treats the whole file as
                 // contact settings.

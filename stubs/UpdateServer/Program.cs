@@ -16,7 +16,6 @@ using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Text;
-using System.Text.RegularExpressions;
 
 namespace UpdateServer
 {
@@ -50,7 +49,7 @@ namespace UpdateServer
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();
-                string path = Regex.Replace(context.Request.Url.AbsolutePath, "/+", "/");
+                string path = context.Request.Url.AbsolutePath;
                 Console.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
                 HttpListenerResponse response = context.Response;
                 byte[] body;

@@ -68,9 +68,10 @@ namespace xf074Appli.Tests
             UiRunner.Field<ToolStripMenuItem>(form, item).PerformClick();
         }
 
-        private static async Task<Form_main> StandardCheck(UiRunner ui, InstrumentStandIn instrument)
+        private static async Task<Form_main> StandardCheck(UiRunner ui, InstrumentStandIn instrument, bool debug = false)
         {
             var form = await Show(ui, instrument);
+            form.subset.Debug = debug;  // as Form_developer's check box sets it
             Type(form.Settings.Comp_Text, "40");
             Assert.True(form.RM2611ToolStripMenuItem.Available);
             UiRunner.Post(() => Menu(form, "Std_2611"));
@@ -120,6 +121,49 @@ namespace xf074Appli.Tests
                     Assert.Equal(14, lines.Length);
                 }, Slow);
             }
+        }
+
+        [Fact]
+        public void TheDebugSettingWritesTheFitsStepsBesideTheMeasurementFile()
+        {
+            Set_Cnt.Default.Dev_2611Enable = true;
+            Set_Cnt.Default.Save();
+            using (var instrument = new InstrumentStandIn("scene=standard"))
+            {
+                UiRunner.Run(async ui =>
+                {
+                    var form = await StandardCheck(ui, instrument, true);
+                    string[] steps = File.ReadAllLines(Directory.GetFiles(dir, "DebugData_*.csv").Single());
+                    Assert.StartsWith("Iteration,", steps[0]);
+                    Assert.StartsWith("1,", steps[1]);
+                }, Slow);
+            }
+        }
+
+        [Fact]
+        public void AnAnalysedFilesRowKeepsItsSpeedAndTfTypeInTheCommaDecimalFormatAndAWrongFileIsRefused()
+        {
+            UiRunner.Run(async ui =>
+            {
+                var form = await Show(ui);
+                Set_Cnt.Default.File_Decimal = Set_Cnt.Default.File_Separator = true;
+                Set_Cnt.Default.Meas_Speed = 3;
+                Settings.Default.TFType = 1;
+                form.instrument.InitShowResistance();  // as a start does
+                Assert.True(form.text.ForBasicWriteCsv(form));
+                string basic = Directory.GetFiles(dir, "calcdata_*.csv").Single();
+                // the settings of today, not those of the measurement
+                Set_Cnt.Default.Meas_Speed = 0;
+                Settings.Default.TFType = 0;
+                Assert.True(form.text.ForAnalysisReadCsv(ref form.instrument.meas_data, basic));
+                Assert.True(form.text.ForMeasWriteCsv(form));
+                string[] row = File.ReadAllLines(dir + "/meas.csv")[1].Split(';');
+                Assert.Equal(new[] { "SLOW2", "1" }, row.Skip(8).Take(2));
+                Assert.Empty(ui.Messages);
+                File.WriteAllText(basic, "Date;Time\r\n");
+                Assert.False(form.text.ForAnalysisReadCsv(ref form.instrument.meas_data, basic));
+                Assert.Equal(Resources.MsgFileFormatError, ui.Messages.Single());
+            });
         }
 
     }

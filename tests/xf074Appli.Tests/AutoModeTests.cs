@@ -139,6 +139,29 @@ namespace xf074Appli.Tests
         }
 
         [Fact]
+        public void TheCommandFilesKeepTheirOwnKeysRefuseTheTopRangeBoundaryAndReadDecimalCommas()
+        {
+            UiRunner.Run(ui =>
+            {
+                var form = new Form_main();
+                Assert.True(form.text.ForAMStartupReadCsv(ref form.subset));
+                Write("RM2612Change.csv", "Auto range,ON");
+                Assert.False(form.text.ForAMReadCsv(form.subset, false));
+                Assert.Equal(Resources.MsgSetReadSynError + "Auto range", ui.Messages.Last());
+                // a value equal to a boundary takes the next range, and 1.2E+7 tops the last one
+                Write("RM2612Measurement.csv", "Range[ohm],1.2E+7");
+                Assert.False(form.text.ForAMReadCsv(form.subset));
+                Assert.Equal(Resources.MsgMeasReadExecError + "Range[ohm] Data:1.2E+7", ui.Messages.Last());
+                Write("RM2612Measurement.csv", "Range[ohm];1199,9", "Collector resistivity[ohm cm];2,7E-06");
+                Assert.True(form.text.ForAMReadCsv(form.subset));
+                Assert.Equal(3, Set_Cnt.Default.Meas_Range);
+                Assert.Equal(2.7E-06, Set_Cnt.Default.Ana_Volume);
+                form.Dispose();
+                return Task.CompletedTask;
+            });
+        }
+
+        [Fact]
         public void LoadShowsTheActivationRemovesOldStatusFilesCreatesIdleAndWatchesIt()
         {
             foreach (var name in new[] { "Start", "Measurement", "Abort" }) Write(name);

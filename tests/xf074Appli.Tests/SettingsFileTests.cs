@@ -46,6 +46,20 @@ namespace xf074Appli.Tests
             Assert.Equal(2, Set_Cnt.Default.Ana_Area);
         }
 
+        [Fact]
+        public void SaveWithoutAMultiConditionTableWritesTheSettingsAlone()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "xf074-Settings_alone.config");
+            File.Delete(file);
+            UiRunner.Run(async ui =>
+            {
+                var form = await TestEnv.ShowMain(ui);
+                await SaveOrLoad(form, "Save_Button", file);
+                await UiRunner.Until(() => File.Exists(file) && File.ReadAllText(file).Contains("</configuration>"));
+                Assert.Contains("<xf074Appli.Properties.Set_Cnt>", File.ReadAllText(file));
+            });
+        }
+
         private static async Task SaveOrLoad(Form_main form, string button, string file)
         {
             UiRunner.Post(() => UiRunner.Field<ToolStripMenuItem>(form, "SettingsToolStripMenuItem").PerformClick());
