@@ -5,8 +5,6 @@
 //       GET /                                        200 (the program's connection check)
 //       GET /appli_pc/RM2612APP/version.json         latest_ver from the second argument
 //       GET /appli_pc/RM2612APP/RM2612APP_setup.exe  this assembly, as the setup file
-//     The program builds the setup's address as root + "/" + name, so repeated slashes
-//     in the path are taken as one.
 //
 //   mono UpdateServer.exe
 //     (no arguments: how the program starts the downloaded setup) the setup's stand-in:
