@@ -11,8 +11,10 @@ using Xunit;
 namespace xf074Appli.Tests
 {
     /// <summary>
-    /// The measurement with analysis that runs behind the licence check: J20, the standard sample
-    /// (Start, J7, asks the key again and without it closes the window; StartTests).
+    /// The measurement with analysis that runs behind the licence check: J20, the standard sample,
+    /// with its analysis errors and J45's debug CSV; the basic-data file read back and the
+    /// measurement row written from it (Start, J7, asks the key again and without it closes the
+    /// window; StartTests).
     /// </summary>
     public class AnalysisTests : IDisposable
     {
@@ -120,6 +122,27 @@ namespace xf074Appli.Tests
                     Assert.EndsWith(",PASS", lines[1]);
                     Assert.Equal(14, lines.Length);
                 }, Slow);
+            }
+        }
+
+        [Fact]
+        public void AFitThatDoesNotConvergeAndAnInconsistentProfileShowTheirErrorsAndFailTheCheck()
+        {
+            Set_Cnt.Default.Dev_2611Enable = true;
+            // the widest tolerances, so that the 4-wire check lets a sample far from the standard through
+            Set_Cnt.Default.Dev_2611Stdrdg = Set_Cnt.Default.Dev_2611Stdfs = 10;
+            Set_Cnt.Default.Save();
+            foreach (var (scene, shown) in new[] { ("scene=sample\nrho=100\nri=1E-6", "ANALYSIS ERR"), ("scene=standard\nreverse=1", "CONSISTENCY ERR") })
+            {
+                using (var instrument = new InstrumentStandIn(scene))
+                {
+                    UiRunner.Run(async ui =>
+                    {
+                        var form = await StandardCheck(ui, instrument);
+                        Assert.Equal(new[] { Resources.MsgChk2611, Resources.MsgChkAnaError }, ui.Messages);
+                        Assert.StartsWith(shown, form.MatLayer_Text.Text);
+                    }, Slow);
+                }
             }
         }
 
