@@ -126,20 +126,23 @@ namespace xf074Appli.Tests
         }
 
         [Fact]
-        public void AFitThatDoesNotConvergeAndAnInconsistentProfileShowTheirErrorsAndFailTheCheck()
+        public void ReadingFaultsAFitThatDoesNotConvergeAndAnInconsistentProfileShowTheirErrorsAndFailTheCheck()
         {
             Set_Cnt.Default.Dev_2611Enable = true;
             // the widest tolerances, so that the 4-wire check lets a sample far from the standard through
             Set_Cnt.Default.Dev_2611Stdrdg = Set_Cnt.Default.Dev_2611Stdfs = 10;
             Set_Cnt.Default.Save();
-            foreach (var (scene, shown) in new[] { ("scene=sample\nrho=100\nri=1E-6", "ANALYSIS ERR"), ("scene=standard\nreverse=1", "CONSISTENCY ERR") })
+            foreach (var (scene, shown, message) in new[] {
+                ("scene=standard\nerr=1", "MEASUREMENT ERR", Resources.MsgChkPotError),   // over the error tolerance
+                ("scene=sample\nrho=100\nri=1E-6", "ANALYSIS ERR", Resources.MsgChkAnaError),
+                ("scene=standard\nreverse=1", "CONSISTENCY ERR", Resources.MsgChkAnaError) })
             {
                 using (var instrument = new InstrumentStandIn(scene))
                 {
                     UiRunner.Run(async ui =>
                     {
                         var form = await StandardCheck(ui, instrument);
-                        Assert.Equal(new[] { Resources.MsgChk2611, Resources.MsgChkAnaError }, ui.Messages);
+                        Assert.Equal(new[] { Resources.MsgChk2611, message }, ui.Messages);
                         Assert.StartsWith(shown, form.MatLayer_Text.Text);
                     }, Slow);
                 }

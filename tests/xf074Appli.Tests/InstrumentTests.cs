@@ -203,6 +203,20 @@ namespace xf074Appli.Tests
         }
 
         [Fact]
+        public void TheMultiplexerFaultStopsTheCheckWithItsMessage()
+        {
+            using (var instrument = new InstrumentStandIn("scene=short\nmux=1"))
+            {
+                Run(async (ui, form) =>
+                {
+                    await Click(form, Menu(form, "Short_9004"));
+                    Assert.Equal(new[] { Resources.MsgChk9004, Resources.MsgMuxError }, ui.Messages);
+                    Assert.False(File.Exists(Path.Combine(dir, "CHECK_RM9004_SHORT.csv")));
+                });
+            }
+        }
+
+        [Fact]
         public void NoReplyGivesTheConnectionMessageAndTheDisconnectedLabel()
         {
             using (var instrument = new InstrumentStandIn("scene=short"))
