@@ -55,6 +55,8 @@ namespace xf074Appli.Tests
                     menu.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
                 Assert.Equal("Start", form.Start_Button.Text);
                 Assert.True(form.Start_Button.Enabled);
+                // Stop, Recalculate and the saves wait for a run
+                Assert.False(form.Stop_Button.Enabled || form.Restart_Button.Enabled || UiRunner.Field<ToolStripMenuItem>(form, "Meas_ToolStripMenuItem").Enabled);
                 Assert.True(form.Settings.Visible);
                 Assert.Equal("2.7000E-06", form.Settings.Controls.Find("Vol_Combo", true).Single().Text);
             });
