@@ -19,7 +19,6 @@ namespace xf074Appli.Tests
         public InstrumentTests()
         {
             TestEnv.Reset();
-            ResetSettings();
             Directory.CreateDirectory(dir);
             Set_Cnt.Default.File_Path = dir + "\\meas.csv";
             Set_Cnt.Default.File_Basicpath = dir + "\\calcdata.csv";
@@ -29,19 +28,7 @@ namespace xf074Appli.Tests
 
         public void Dispose()
         {
-            ResetSettings();
             try { Directory.Delete(dir, true); } catch (IOException) { }
-        }
-
-        // Under Mono, Reset() keeps what user.config holds while no setting has been read in the
-        // process (so TestEnv.Reset in a new test run does nothing): read one, reset, save.
-        private static void ResetSettings()
-        {
-            _ = Settings.Default.Language + Set_Cnt.Default.Meas_Mode;
-            Settings.Default.Reset();
-            Set_Cnt.Default.Reset();
-            Settings.Default.Save();
-            Set_Cnt.Default.Save();
         }
 
         // The stand-in answers slowly when the machine is busy: long waits, and a run left behind
