@@ -12,9 +12,9 @@ namespace xf074Appli.Tests
 {
     /// <summary>
     /// The measurement with analysis that runs behind the licence check: J20, the standard sample,
-    /// with its analysis errors and J45's debug CSV; the basic-data file read back and the
-    /// measurement row written from it (Start, J7, asks the key again and without it closes the
-    /// window; StartTests).
+    /// with its reading, fit and consistency errors and J45's debug CSV; the basic-data file read
+    /// back and the measurement row written from it (Start, J7, asks the key again and without it
+    /// closes the window; StartTests).
     /// </summary>
     public class AnalysisTests : IDisposable
     {
@@ -126,7 +126,7 @@ namespace xf074Appli.Tests
         }
 
         [Fact]
-        public void ReadingFaultsAFitThatDoesNotConvergeAndAnInconsistentProfileShowTheirErrorsAndFailTheCheck()
+        public void ReadingFaultsAFailedFitAndAnInconsistentProfileShowTheirErrorsAndFailTheCheck()
         {
             Set_Cnt.Default.Dev_2611Enable = true;
             // the widest tolerances, so that the 4-wire check lets a sample far from the standard through
@@ -134,7 +134,7 @@ namespace xf074Appli.Tests
             Set_Cnt.Default.Save();
             foreach (var (scene, shown, message) in new[] {
                 ("scene=standard\nerr=1", "MEASUREMENT ERR", Resources.MsgChkPotError),   // over the error tolerance
-                ("scene=sample\nrho=100\nri=1E-6", "ANALYSIS ERR", Resources.MsgChkAnaError),
+                ("scene=sample\nrho=100\nri=1E-6", "ANALYSIS ERR", Resources.MsgChkAnaError),  // no positive interface resistance fits
                 ("scene=standard\nreverse=1", "CONSISTENCY ERR", Resources.MsgChkAnaError) })
             {
                 using (var instrument = new InstrumentStandIn(scene))
