@@ -2134,6 +2134,9 @@ namespace xf074Appli
         // ステータスファイル変更受信処理
         private void fileSystemWatcher1_Renamed(object sender, System.IO.RenamedEventArgs e)
         {
+            // Mono applies a new Filter only when the watcher starts, which here is before the
+            // first one is set, so it reports every file: what Windows filters out is left alone.
+            if (Type.GetType("Mono.Runtime") != null && e.OldName != fileSystemWatcher1.Filter && e.Name != fileSystemWatcher1.Filter) return;
             // SynchronizingObject is the form, so this handler runs on the UI thread and can press
             // buttons directly. The culture is set again so message boxes use the saved language.
             string path = subset.Work_path + "\\" + e.Name;
@@ -2324,6 +2327,8 @@ namespace xf074Appli
         // ステータスファイル削除受信処理
         private void fileSystemWatcher1_Deleted(object sender, FileSystemEventArgs e)
         {
+            // As in fileSystemWatcher1_Renamed: under Mono a file outside the filter is left alone.
+            if (Type.GetType("Mono.Runtime") != null && e.Name != fileSystemWatcher1.Filter) return;
             // 言語設定
             CultureInfo ci = CultureInfo.GetCultureInfo(Properties.Settings.Default.Language);
             System.Threading.Thread.CurrentThread.CurrentCulture = ci;

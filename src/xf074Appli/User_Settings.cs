@@ -1045,6 +1045,10 @@ namespace xf074Appli
             //ダイアログを表示する
             if (ofd.ShowDialog() == DialogResult.OK)
             {
+                // Mono's dialog gives '/' only: the program's '\' goes before the file name (the
+                // same path on Windows).
+                int sep = ofd.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+                ofd.FileName = ofd.FileName.Remove(sep, 1).Insert(sep, "\\");
                 /* パスの確認 */
                 if (Tools.CheckPathEnable(ofd.FileName) == true)                /* パスの確認(入力文字に関する不正文字のチェック) */
                 {
@@ -1100,6 +1104,10 @@ namespace xf074Appli
             //ダイアログを表示する
             if (ofd.ShowDialog() == DialogResult.OK)
             {
+                // Mono's dialog gives '/' only: the program's '\' goes before the file name (the
+                // same path on Windows).
+                int sep = ofd.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+                ofd.FileName = ofd.FileName.Remove(sep, 1).Insert(sep, "\\");
                 /* パスの確認 */
                 if (Tools.CheckPathEnable(ofd.FileName) == true)                /* パスの確認(入力文字に関する不正文字のチェック) */
                 {

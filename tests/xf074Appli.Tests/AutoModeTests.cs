@@ -240,6 +240,25 @@ namespace xf074Appli.Tests
         }
 
         [Fact]
+        public void OtherFilesDeletedOrRenamedInTheWorkingFolderLeaveIdleAlone()
+        {
+            Write("notes.txt", "x");
+            UiRunner.Run(async ui =>
+            {
+                var form = await ShowAuto();
+                int shown = ui.Messages.Count;
+                File.Delete(Path.Combine(work, "notes.txt"));
+                // an editor saves by renaming its temporary file onto the old one
+                Write("RM2612Change.csv.tmp", "Measurement speed,SLOW2");
+                Rename("RM2612Change.csv.tmp", "RM2612Change.csv");
+                await Task.Delay(1000);
+                Assert.Equal(new[] { "Idle" }, Status());
+                Assert.Equal(shown, ui.Messages.Count);
+                await Close(form);
+            });
+        }
+
+        [Fact]
         public void AWrongStateAnUnknownNameOrADeletedStatusFileGivesTheMessageAndPutsTheFileBack()
         {
             UiRunner.Run(async ui =>

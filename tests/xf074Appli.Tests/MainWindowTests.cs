@@ -138,7 +138,7 @@ namespace xf074Appli.Tests
         [Fact]
         public void BrowseSetsTheBasicDataPath()
         {
-            // The chosen path keeps the program's backslash before the file name (MONO_IOMAP maps it).
+            // Mono's dialog gives '/' only; the program keeps its backslash before the file name (MONO_IOMAP maps it).
             string dir = Path.Combine(Path.GetTempPath(), "xf074-out");
             Directory.CreateDirectory(dir);
             string file = dir + "\\basic-browse.csv";
@@ -147,7 +147,7 @@ namespace xf074Appli.Tests
                 var form = await TestEnv.ShowMain(ui);
                 var button = UiRunner.Find<Button>(form.Settings, "BasicBrowse_Button");
                 UiRunner.Post(() => button.PerformClick());
-                await UiRunner.ChooseFile(file);
+                await UiRunner.ChooseFile(dir + "/basic-browse.csv");
                 await UiRunner.Until(() => Set_Cnt.Default.File_Basicpath == file);
                 Assert.Equal(file, UiRunner.Find<TextBox>(form.Settings, "Basic_Text").Text);
             });
