@@ -84,6 +84,11 @@ namespace xf074Appli
                     Set_Cnt.Default[names[i]] = saved[i];
                 }
             }
+            // A row applied for the form's analysis sets its bar's end, as a single condition does.
+            else if (ok && form != null)
+            {
+                form.State.SetAnaBarMax(Set_Cnt.Default.Ana_Repeat);
+            }
             return ok;
         }
 

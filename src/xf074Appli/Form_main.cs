@@ -144,6 +144,8 @@ namespace xf074Appli
                 {
                     Set_Cnt.Default.File_Basicpath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "\\calcdata.csv";
                 }
+                // Stored, so that a later SetCntReload keeps them.
+                Set_Cnt.Default.Save();
                 // DLLバージョン情報設定
                 Properties.Settings.Default.DllVersion = RM2612Analysis.VersionInfo.VerInfo;
             }

@@ -107,6 +107,38 @@ namespace xf074Appli.Tests
         }
 
         [Fact]
+        public void OnFreshSettingsTheNextCheckAfterTheStandardSampleKeepsTheDesktopPaths()
+        {
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+            Set_Cnt.Default.File_Path = Set_Cnt.Default.File_Basicpath = "";
+            Set_Cnt.Default.Dev_2611Enable = true;
+            Set_Cnt.Default.Save();
+            using (var instrument = new InstrumentStandIn("scene=standard"))
+            {
+                try
+                {
+                    UiRunner.Run(async ui =>
+                    {
+                        var form = await Show(ui, instrument);
+                        UiRunner.Post(() => Menu(form, "Std_2611"));
+                        await UiRunner.Until(() => ui.Messages.Count == 2 && form.Start_Button.Enabled, Slow);
+                        instrument.Scene("scene=open");
+                        UiRunner.Post(() => Menu(form, "Open_9004"));
+                        await UiRunner.Until(() => ui.Messages.Count == 4 && form.Start_Button.Enabled, Slow);
+                        Assert.Equal(new[] { Resources.MsgChk9004, Resources.MsgChkOK }, ui.Messages.Skip(2));
+                        Assert.Equal(desktop + "\\meas.csv", UiRunner.Find<TextBox>(form.Settings, "Meas_Text").Text);
+                        Assert.Equal(desktop + "\\calcdata.csv", UiRunner.Find<TextBox>(form.Settings, "Basic_Text").Text);
+                    }, Slow);
+                }
+                finally
+                {
+                    foreach (var name in new[] { "meas.csv", "CHECK_RM2611.csv", "CHECK_RM9004_OPEN.csv" })
+                        File.Delete(Path.Combine(desktop, name));
+                }
+            }
+        }
+
+        [Fact]
         public void TheStandardSampleCheckFailsWhenTheFitLiesOutsideTheTolerance()
         {
             Set_Cnt.Default.Dev_2611Enable = true;

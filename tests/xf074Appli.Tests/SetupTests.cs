@@ -132,7 +132,7 @@ namespace xf074Appli.Tests
                 UiRunner.Post(() => C<Button>(set, "Set_Button").PerformClick());
                 var diff = await UiRunner.WaitForm<Form_diff>();
                 var table = (System.Data.DataTable)C<DataGridView>(diff, "Cond_Grid").DataSource;
-                table.Rows.Add("INPUT", "1.5", "0.02", "MEDIUM", "FINE", "40", "0.8");
+                table.Rows.Add("INPUT", "1.5", "0.02", "MEDIUM", "FINE", "100", "0.8");
                 table.Rows.Add("AUTO", "1", "0.05", "NORMAL", "NORMAL", "1000", "1");
                 C<Button>(diff, "OK_Button").PerformClick();
                 Assert.Equal(Resources.MsgSetRangeError + " (2)", ui.Messages.Last());
@@ -149,8 +149,9 @@ namespace xf074Appli.Tests
                 Assert.True(form.f_diff.ReadCondition(form, 0, true), "row 0 applies");
                 Assert.Equal(2, Set_Cnt.Default.Ana_ResInit);
                 Assert.Equal(1.5, Set_Cnt.Default.Ana_CompR);
-                Assert.Equal(40, Set_Cnt.Default.Ana_Repeat);
+                Assert.Equal(100, Set_Cnt.Default.Ana_Repeat);
                 Assert.Equal(0.8, Set_Cnt.Default.Ana_Reduction);
+                form.State.SetProgressAna(Set_Cnt.Default.Ana_Repeat);  // the analysis bar at the fit's end
             });
             var reread = new Form_diff();
             Assert.Equal(2, reread.RetRowNum());
