@@ -138,14 +138,14 @@ namespace xf074Appli
                 if (Set_Cnt.Default.File_Path == "")
                 {
                     Set_Cnt.Default.File_Path = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "\\meas.csv";
+                    Set_Cnt.Default.Save();  // stored, so that a later SetCntReload keeps it
                 }
                 // 演算結果csv保存場所、演算結果csv名称
                 if (Set_Cnt.Default.File_Basicpath == "")
                 {
                     Set_Cnt.Default.File_Basicpath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "\\calcdata.csv";
+                    Set_Cnt.Default.Save();  // stored, so that a later SetCntReload keeps it
                 }
-                // Stored, so that a later SetCntReload keeps them.
-                Set_Cnt.Default.Save();
                 // DLLバージョン情報設定
                 Properties.Settings.Default.DllVersion = RM2612Analysis.VersionInfo.VerInfo;
             }
