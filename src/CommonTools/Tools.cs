@@ -104,9 +104,11 @@ namespace CommonTools
 
             err = false;
             if (last_pos == -1
-               || last_yen == -1)
+               || last_yen == -1
+               || last_pos < last_yen)
             {
                 //ファイル名と拡張子の間がない or path と(ファイル名と拡張子の間)との設定区切りがない
+                // (".csv" only in a folder name counts as no extension)
                 err = true;
             }
             else
@@ -151,7 +153,7 @@ namespace CommonTools
         /// </summary>
         public static string RetSaveFilePath(string file_name)
         {
-            int index_max;
+            Version index_max;
             string InitialDirectory;
             string[] DiretcorySearch;
 
@@ -164,14 +166,15 @@ namespace CommonTools
             DiretcorySearch = Directory.GetDirectories(InitialDirectory, "*", SearchOption.AllDirectories);
 
             string out_path = "";
-            index_max = 0;
+            index_max = new Version(0, 0, 0, 0);
 
             foreach (var item in DiretcorySearch.Select((item, index) => new { item, index }))
             {
                 if (File.Exists(item.item + file_name) == true)
                 {
-                    int ver_num = int.Parse(item.item.Replace(InitialDirectory + @"\", "").Replace(".", ""));
-                    // Only results above 0 count, so a folder whose number is 0 is never chosen.
+                    // Compared part by part as versions, so 1.1.0.0 is newer than 1.0.10.0.
+                    Version ver_num = new Version(item.item.Replace(InitialDirectory + @"\", ""));
+                    // Only versions above 0.0.0.0 count, so a folder named 0.0.0.0 is never chosen.
                     if (ver_num > index_max)
                     {
                         out_path = item.item;
@@ -479,7 +482,7 @@ namespace CommonTools
         {
             return val.ToString(format, System.Globalization.CultureInfo.InvariantCulture);
         }
-        public static string ValueToString(this DateTime val, string format = "0")
+        public static string ValueToString(this DateTime val, string format = "G")
         {
             return val.ToString(format, System.Globalization.CultureInfo.InvariantCulture);
         }

@@ -55,9 +55,11 @@ namespace Measurement
 				return false;
 			}
 			// The port counts as open only if the *IDN? exchange and the full setup sequence also
-			// succeed. Otherwise the error text is taken from the interface.
+			// succeed. Otherwise the error text is taken from the interface and the port is
+			// closed again.
 			if (! Initialise()) {
 				errorMsg = intf.ErrMsg;
+				intf.CloseInterface();
 				return false;
 			}
 			return true;
@@ -78,8 +80,9 @@ namespace Measurement
 			if (intf.IsOpen())
 			{
 				// Continuous triggering is stopped before the port closes. If that command fails,
-				// the port stays open and false is returned.
+				// the port is still closed and false is returned.
 				if (!SendQueryMsg(":INIT:CONT OFF")) {
+					intf.CloseInterface();
 					return ret;
 				}
                 

@@ -167,11 +167,11 @@ namespace xf074Appli
                     index++;
 
                     // The count is compared with the retry interval, not the timeout: the loop
-                    // stops after 101 failures, about 10 seconds of sleeping, and the failure is
-                    // swallowed.
+                    // stops after 101 failures, about 10 seconds of sleeping, and the last failure
+                    // goes to the caller, which reports it.
                     if (index > DEF_RETRY_INTERVAL_ms)
                     {
-                        break;
+                        throw;
                     }
 
                     continue;

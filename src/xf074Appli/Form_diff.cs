@@ -30,7 +30,16 @@ namespace xf074Appli
 
         public Form_diff()
         {
-            CultureInfo ci = CultureInfo.GetCultureInfo(Settings.Default.Language);
+            CultureInfo ci;
+            try
+            {
+                ci = CultureInfo.GetCultureInfo(Settings.Default.Language);
+            }
+            catch (CultureNotFoundException)
+            {
+                // A damaged language name: Form_main's Settings_Err resets the settings to en-US.
+                ci = CultureInfo.GetCultureInfo("en-US");
+            }
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = ci;
 
             InitializeComponent();

@@ -155,7 +155,16 @@ namespace xf074Appli
             }
 
             // 言語設定
-            CultureInfo ci = CultureInfo.GetCultureInfo(Properties.Settings.Default.Language);
+            CultureInfo ci;
+            try
+            {
+                ci = CultureInfo.GetCultureInfo(Properties.Settings.Default.Language);
+            }
+            catch (CultureNotFoundException)
+            {
+                // A damaged language name: Settings_Err below resets the settings to en-US.
+                ci = CultureInfo.GetCultureInfo("en-US");
+            }
             // The culture must be set before InitializeComponent, so that ApplyResources loads the
             // strings for the chosen language.
             System.Threading.Thread.CurrentThread.CurrentCulture = ci;
@@ -1816,8 +1825,8 @@ namespace xf074Appli
                 }
                 else
                 {
-                    // 開放電位待ちなしの場合
-                    if (Set_Cnt.Default.Meas_AStart == false)
+                    // 開放電位待ちなしの場合 (a recalculation does not wait for the open potential)
+                    if (Set_Cnt.Default.Meas_AStart == false || mode == (char)Meas_Cond.RECALC_END)
                     {
                         // ボタン表示設定
                         Start_Button.Enabled = Restart_Button.Enabled = menuStrip1.Enabled = Settings.Enabled = HIOKILOGO_pictureBox.Enabled = true;

@@ -185,6 +185,8 @@ namespace xf074Appli
 				p[1] += 60 ;
 			}
 			g.Dispose() ;
+			_in.Dispose() ;
+			_out.Dispose() ;
 			return err_pin ;
 		}
 

@@ -139,9 +139,10 @@ namespace xf074Appli
                 string path_w = Path.Combine(FolderTemporary, FileVersionLocal);
 
                 //ファイルをダウンロードを行う
-                webclient = new WebClient();
-                webclient.DownloadFile(UriLatestSetup, path_w);
-                webclient.Dispose();
+                using (webclient = new WebClient())
+                {
+                    webclient.DownloadFile(UriLatestSetup, path_w);
+                }
 
                 //最新ファイルバージョンのバージョン情報(version.json)を読み込む
                 string strJson = "";
@@ -149,14 +150,13 @@ namespace xf074Appli
                 {
                     strJson = sr.ReadToEnd();
                 }
+                //バージョン情報ファイルを削除しておく
+                File.Delete(path_w);
 
                 //バージョン管理クラスに格納
                 latest_ver_setup = null;
                 latest_ver_setup = Json2Object<LatestVersionSetup>(strJson);
                 Console.WriteLine(latest_ver_setup.SetupLists[0].SetupName);
-
-                //バージョン情報ファイルを削除しておく
-                File.Delete(path_w);
 
                 if (latest_ver_setup == null)
                 {
@@ -356,6 +356,8 @@ namespace xf074Appli
             }
             catch (Exception)
             {
+                progress?.Close();
+                MessageBox.Show(Properties.Resources.MsgUpdateDownloadFailed, Properties.Resources.StrAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -261,7 +261,7 @@ namespace xf074Appli
             loadFlDlg.FilterIndex = 1;
             loadFlDlg.Title = xf074Appli.Properties.Resources.MsgFileLoad;
             loadFlDlg.RestoreDirectory = true;
-            loadFlDlg.CheckFileExists = false;
+            loadFlDlg.CheckFileExists = true;
 
             if (loadFlDlg.ShowDialog() == DialogResult.OK)
             {
@@ -327,7 +327,7 @@ namespace xf074Appli
                 else
                 {
                     // </configuration>の次行以降を取り出す
-                    outFileStgCont = getStg.Substring((i + targetStg.Length) + 2);
+                    outFileStgCont = getStg.Substring(Math.Min((i + targetStg.Length) + 2, getStg.Length));
                 }
 
                 // 読み込んだローカルフォルダへファイル作成

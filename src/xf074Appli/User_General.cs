@@ -206,12 +206,12 @@ namespace xf074Appli
         /// <param name="str">comboBoxの選択肢を変更する文言</param>
         private void SetSelectedIndex(ComboBox comboBox, string str)
         {
-            // The saved string is treated as a regular expression, not as literal text. A null
-            // value makes the Regex constructor throw.
-            Regex regex = new Regex(str);
+            // The saved string is matched as literal text in the item's parentheses, so COM1 does
+            // not pick (COM10). A null value makes Regex.Escape throw.
+            Regex regex = new Regex(@"\(" + Regex.Escape(str) + @"\)");
 
-            // A match anywhere in an item's text counts, and the first matching item wins. If
-            // nothing matches, the current selection stays as it is.
+            // The first matching item wins. If nothing matches, the current selection stays as it
+            // is.
             for (int i = 0; i < comboBox.Items.Count; i++)
             {
                 if (regex.IsMatch(comboBox.Items[i].ToString()))

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using xf074Appli.Properties;
@@ -84,6 +85,24 @@ namespace xf074Appli.Tests
         {
             UiRunner.Field<Button>(form, "OK_button").PerformClick();
             await Until(() => !form.Visible);
+        }
+
+        [DllImport("libc")]
+        private static extern int readlink(string path, byte[] buf, int size);
+
+        /// <summary>Where a symbolic link points: the stand-in's port, or a handle in /proc/self/fd.</summary>
+        private static string Link(string path)
+        {
+            var buf = new byte[4096];
+            int n = readlink(path, buf, buf.Length);
+            return n < 0 ? null : System.Text.Encoding.UTF8.GetString(buf, 0, n);
+        }
+
+        /// <summary>This process's open handles on the pseudo-terminal (once the stand-in has ended,
+        /// the kernel marks the device deleted).</summary>
+        private static int Handles(string pty)
+        {
+            return Directory.GetFileSystemEntries("/proc/self/fd").Select(Link).Count(l => l == pty || l == pty + " (deleted)");
         }
 
         private string[] Row(string csv, int line)
@@ -210,12 +229,22 @@ namespace xf074Appli.Tests
             {
                 Run(async (ui, form) =>
                 {
+                    string pty = Link(Path.Combine(instrument.Ports, instrument.Name));
                     instrument.Scene("scene=short", "mute=1");
                     ui.Messages.Clear();
                     await Click(form, Menu(form, "Short_9004"));
                     Assert.Equal(new[] { Resources.MsgChk9004, Resources.MsgConnErr }, ui.Messages);
                     Assert.Equal("RM2611 Disconnected", form.CommPort_Lbl.Text);
                     Assert.False(File.Exists(Path.Combine(dir, "CHECK_RM9004_SHORT.csv")));
+
+                    // unplugged during a check: the check stops and the port is released all the same
+                    instrument.Scene("scene=short");
+                    Menu(form, "Short_9004").PerformClick();
+                    Assert.Equal(1, Handles(pty));
+                    instrument.Dispose();
+                    // (the failed stop command's message comes after Start is enabled again, the close after it)
+                    await Until(() => form.Start_Button.Enabled && Handles(pty) == 0);
+                    Assert.Contains(Resources.MsgConnErr, ui.Messages.Skip(2));
                 });
             }
         }

@@ -62,7 +62,7 @@ namespace xf074Appli.Tests
         }
 
         [Fact]
-        public void AnOutOfRangeSettingResetsEverythingWithAMessage()
+        public void AnOutOfRangeSettingOrADamagedLanguageNameResetsEverythingWithAMessage()
         {
             Set_Cnt.Default.Ana_Repeat = 0;
             Set_Cnt.Default.Meas_Speed = 3;
@@ -73,6 +73,16 @@ namespace xf074Appli.Tests
                 Assert.Equal(Resources.MsgSetFileError, ui.Messages[1]);
                 Assert.Equal(30, Set_Cnt.Default.Ana_Repeat);
                 Assert.Equal(1, Set_Cnt.Default.Meas_Speed);
+            });
+            // past the first start, a language name that names no culture
+            Settings.Default.Language = "en-U S";
+            Settings.Default.IsUpgrade = true;
+            Settings.Default.Save();
+            UiRunner.Run(async ui =>
+            {
+                var form = await TestEnv.ShowMain(ui);
+                Assert.Equal(Resources.MsgSetFileError, ui.Messages[1]);
+                Assert.Equal("en-US", Settings.Default.Language);
             });
         }
 

@@ -34,7 +34,7 @@ namespace xf074Appli.Tests
                 Set_Cnt.Default.Ana_Repeat = 55;
                 Set_Cnt.Default.Save();
                 form.f_diff.dataGridView_Reset();
-                await SaveOrLoad(form, "Load_Button", file);
+                await SaveOrLoad(form, "Load_Button", file, ui, Path.Combine(Path.GetTempPath(), "xf074-no-such-file.config"));
                 await UiRunner.Until(() => ui.Messages.Contains(Resources.MsgChange));
             });
             // as after the restart
@@ -60,12 +60,22 @@ namespace xf074Appli.Tests
             });
         }
 
-        private static async Task SaveOrLoad(Form_main form, string button, string file)
+        /// <summary>Chooses the file in the Save or Load dialog; first, when given, a name that no
+        /// file has, which the dialog refuses with a message and stays open.</summary>
+        private static async Task SaveOrLoad(Form_main form, string button, string file, UiRunner ui = null, string missing = null)
         {
             UiRunner.Post(() => UiRunner.Field<ToolStripMenuItem>(form, "SettingsToolStripMenuItem").PerformClick());
             var set = await UiRunner.WaitForm<Form_set>();
             UiRunner.Find<TabControl>(set, "Set_Tab").SelectedIndex = 2;
             UiRunner.Post(() => UiRunner.Find<Button>(set, button).PerformClick());
+            if (missing != null)
+            {
+                File.Delete(missing);
+                int shown = ui.Messages.Count;
+                await UiRunner.ChooseFile(missing);
+                await UiRunner.Until(() => ui.Messages.Count > shown);
+                Assert.Contains(Path.GetFileName(missing), ui.Messages[shown]);
+            }
             await UiRunner.ChooseFile(file);
             await Task.Delay(300);
             if (set.Visible) set.Close();
