@@ -94,9 +94,9 @@ namespace CommonTools
         {
             int last_pos;
             int last_yen;
-            bool err, read;
+            bool err, dir_exists;
             char[] charArray_inv;
-            string zikan_name;
+            string file_name;
 
             var file_ext = ".csv";
             last_pos = req_str.LastIndexOf(file_ext);
@@ -114,8 +114,8 @@ namespace CommonTools
             else
             {
                 // Only the folder must exist; the file itself may be new.
-                read = Directory.Exists(req_str.Substring(0, last_yen));
-                if (read == false)
+                dir_exists = Directory.Exists(req_str.Substring(0, last_yen));
+                if (dir_exists == false)
                 {
                     //pathが存在しない
                     err = true;
@@ -125,12 +125,12 @@ namespace CommonTools
                     charArray_inv = Path.GetInvalidFileNameChars();
                     // Skips past the backslash so the name starts after it.
                     last_yen += 1;
-                    zikan_name = req_str.Substring(last_yen, last_pos - last_yen);
+                    file_name = req_str.Substring(last_yen, last_pos - last_yen);
 
                     // An empty name such as "C:\data\.csv" is rejected along with names holding
                     // characters Windows forbids.
-                    if (zikan_name == ""
-                       || zikan_name.IndexOfAny(charArray_inv) >= 0)
+                    if (file_name == ""
+                       || file_name.IndexOfAny(charArray_inv) >= 0)
                     {
                         //ファイル名が"" or 禁止文字有り
                         err = true;
@@ -153,9 +153,9 @@ namespace CommonTools
         /// </summary>
         public static string RetSaveFilePath(string file_name)
         {
-            Version index_max;
+            Version max_version;
             string InitialDirectory;
-            string[] DiretcorySearch;
+            string[] directories;
 
             InitialDirectory = Application.UserAppDataPath ?? "";
             // Application.UserAppDataPath ends in the version folder, so cutting at the last
@@ -163,22 +163,22 @@ namespace CommonTools
             InitialDirectory = InitialDirectory.Substring(0, InitialDirectory.LastIndexOf(@"\"));
 
             //サブフォルダ 含め 全検索
-            DiretcorySearch = Directory.GetDirectories(InitialDirectory, "*", SearchOption.AllDirectories);
+            directories = Directory.GetDirectories(InitialDirectory, "*", SearchOption.AllDirectories);
 
             string out_path = "";
-            index_max = new Version(0, 0, 0, 0);
+            max_version = new Version(0, 0, 0, 0);
 
-            foreach (var item in DiretcorySearch.Select((item, index) => new { item, index }))
+            foreach (var item in directories.Select((item, index) => new { item, index }))
             {
                 if (File.Exists(item.item + file_name) == true)
                 {
                     // Compared part by part as versions, so 1.1.0.0 is newer than 1.0.10.0.
                     Version ver_num = new Version(item.item.Replace(InitialDirectory + @"\", ""));
                     // Only versions above 0.0.0.0 count, so a folder named 0.0.0.0 is never chosen.
-                    if (ver_num > index_max)
+                    if (ver_num > max_version)
                     {
                         out_path = item.item;
-                        index_max = ver_num;
+                        max_version = ver_num;
                     }
                 }
             }
@@ -250,10 +250,10 @@ namespace CommonTools
             string str_start = "(";
 
             num = 0;
-            int right_bracket = oldFileName.LastIndexOf(str_start);
+            int left_bracket = oldFileName.LastIndexOf(str_start);
 
             // "("がついているかチェック
-            if (right_bracket != -1)
+            if (left_bracket != -1)
             {
                 // "("があれば ")"を調査
                 str_start = ")" + ext;
@@ -262,10 +262,10 @@ namespace CommonTools
                 if (oldFileName.LastIndexOf(str_start) != -1)
                 {
                     //数値部分
-                    int length = oldFileName.LastIndexOf(str_start) - 1 - right_bracket;
+                    int length = oldFileName.LastIndexOf(str_start) - 1 - left_bracket;
 
                     //数値STR→int
-                    ret = TryParse.StringToValue(oldFileName.Substring(right_bracket + 1, length), out num);
+                    ret = TryParse.StringToValue(oldFileName.Substring(left_bracket + 1, length), out num);
                     // A negative number inside the brackets is treated as no number, so "(1)" is
                     // appended instead.
                     if (num < 0)
@@ -279,12 +279,12 @@ namespace CommonTools
             {
                 // "("(数字)"(が存在している場合は、copy名を新しくする処理追加
                 num++;
-                newFileName = oldFileName.Substring(0, right_bracket) + "(" + num.ToString() + ")" + ext;
+                newFileName = oldFileName.Substring(0, left_bracket) + "(" + num.ToString() + ")" + ext;
             }
             else
             {
                 // "("(数字)"(が存在しない場合は、"copy"をつける
-                newFileName = Path.GetDirectoryName(oldFileName) + @"\" + Path.GetFileNameWithoutExtension(oldFileName) + "(" + 1.ToString() + ")" + ext;
+                newFileName = Path.GetDirectoryName(oldFileName) + @"\" + Path.GetFileNameWithoutExtension(oldFileName) + "(1)" + ext;
             }
         }
 

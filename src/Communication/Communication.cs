@@ -27,7 +27,7 @@ namespace Communication
             set { errMsg = value; }
         }
 
-        public virtual bool OpenInterface(string val1)
+        public virtual bool OpenInterface(string port)
         {
             return false;
         }

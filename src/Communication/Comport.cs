@@ -30,7 +30,7 @@ namespace Communication
             // Matches COM1 to COM999 anywhere in the name.
             Regex rgx = new Regex(@"(COM[1-9][0-9]?[0-9]?)");
 
-            Win32DeviceMgmt.DeviceInfo arr;
+            Win32DeviceMgmt.DeviceInfo device;
 
             // At most two passes. The first covers active ports only, and the second, over all
             // ports, runs only if no port answered in the first. Any answer sets activeOnly false,
@@ -42,33 +42,32 @@ namespace Communication
                 {
                     if (rgx.IsMatch(p.name))
                     {
-                        arr = p;
+                        device = p;
                         // Only ports whose hardware ID contains VID_108F are queried.
-                        if (IsMatchVenderID(arr.hardwareid))
+                        if (IsMatchVendorID(device.hardwareid))
                         {
-                            arr.idn = GetInstrumentModel(arr.name);
-                            if (!string.IsNullOrWhiteSpace(arr.idn))
+                            device.idn = GetInstrumentModel(device.name);
+                            if (!string.IsNullOrWhiteSpace(device.idn))
                             {
                                 // The identity reply is comma-separated, and its second field is
                                 // appended. For example, "A,B,C" adds " [B]" to the description.
-                                string[] Model = arr.idn.Split(',');
-                                if(Model.Length > 1)
+                                string[] idn_fields = device.idn.Split(',');
+                                if(idn_fields.Length > 1)
                                 {
-                                    arr.decsription += " [" + Model[1] + "]";
+                                    device.decsription += " [" + idn_fields[1] + "]";
                                 }
                                 activeOnly = false;
-                                dinfo.Add(arr);
+                                dinfo.Add(device);
                             }
                         }
                     }
-                    continue;
                 }
                 if (!activeOnly)
                 {
                     break;
                 }
                 activeOnly = false;
-            };
+            }
         }
 
         private string GetInstrumentModel(string comport)
@@ -95,9 +94,8 @@ namespace Communication
         public List<string> GetComportNamesAll()
         {
             List<string> lret = new List<string>();
-            List<Win32DeviceMgmt.DeviceInfo> ls = dinfo;
 
-            foreach (Win32DeviceMgmt.DeviceInfo p in ls)
+            foreach (Win32DeviceMgmt.DeviceInfo p in dinfo)
             {
                 lret.Add(ConvertComportName(p));
             }
@@ -115,15 +113,14 @@ namespace Communication
         public List<string> GetComportNamesLegacy()
         {
             List<string> lret = new List<string>();
-            List<Win32DeviceMgmt.DeviceInfo> ls = dinfo;
 
-            Regex rgxProlific = new Regex(@"BRILAVEL");
+            Regex rgxBrilavel = new Regex(@"BRILAVEL");
 
-            foreach (Win32DeviceMgmt.DeviceInfo p in ls)
+            foreach (Win32DeviceMgmt.DeviceInfo p in dinfo)
             {
                 // Descriptions containing "BRILAVEL" are left out. The rest are sorted as text, so
                 // "(COM10)" comes before "(COM3)".
-                if (!rgxProlific.IsMatch(p.decsription))
+                if (!rgxBrilavel.IsMatch(p.decsription))
                 {
                     lret.Add(ConvertComportName(p));
                 }
@@ -137,17 +134,17 @@ namespace Communication
         {
             // The hardware ID must start with USB. The filter is used as a regex pattern, not
             // literal text.
-            Regex rgxProlific = new Regex(@"^USB");
+            Regex rgxUsb = new Regex(@"^USB");
             Regex rgx = new Regex(filter);
 
-            if (rgxProlific.IsMatch(di.hardwareid) && rgx.IsMatch(di.decsription))
+            if (rgxUsb.IsMatch(di.hardwareid) && rgx.IsMatch(di.decsription))
             {
                 return true;
             }
             return false;
         }
 
-        private bool IsMatchVenderID(string id)
+        private bool IsMatchVendorID(string id)
         {
             Regex rgxvid = new Regex(@"VID_108F");
             if (rgxvid.IsMatch(id))
@@ -160,9 +157,8 @@ namespace Communication
         public List<string> GetComportNamesUSB(string filter)
         {
             List<string> lret = new List<string>();
-            List<Win32DeviceMgmt.DeviceInfo> ls = dinfo;
 
-            foreach (Win32DeviceMgmt.DeviceInfo p in ls)
+            foreach (Win32DeviceMgmt.DeviceInfo p in dinfo)
             {
                 if(IsMatchUSB(p, filter))lret.Add(ConvertComportName(p));
             }
@@ -194,10 +190,9 @@ namespace Communication
         public List<string> GetIDN()
         {
             List<string> lret = new List<string>();
-            List<Win32DeviceMgmt.DeviceInfo> ls = dinfo;
             Regex rgxIDN = new Regex(@"RM2611");
 
-            foreach (var p in ls)
+            foreach (var p in dinfo)
             {
                 if (!string.IsNullOrWhiteSpace(p.idn))
                 {

@@ -24,12 +24,12 @@ namespace Measurement
         //20200213 Addon(start)
         public async System.Threading.Tasks.Task Analysis_Main(RecordData data, System.Threading.CancellationTokenSource cTokenSource)
         {
-            double MatThick = (double)Set_Cnt.Default.Ana_Materal;
-            double MatResCurrent = (double)Set_Cnt.Default.Ana_Current;
-            double MatResVolume = (double)Set_Cnt.Default.Ana_Volume;
+            double MatThick = Set_Cnt.Default.Ana_Materal;
+            double MatResCurrent = Set_Cnt.Default.Ana_Current;
+            double MatResVolume = Set_Cnt.Default.Ana_Volume;
             double Range = Define.CURRENT[Set_Cnt.Default.Meas_Range];
-            int LoopMaxCalcNumber = (int)Set_Cnt.Default.Ana_Repeat;
-            double AccoPerMatRegiRange = (double)Set_Cnt.Default.Ana_Reduction;
+            int LoopMaxCalcNumber = Set_Cnt.Default.Ana_Repeat;
+            double AccoPerMatRegiRange = Set_Cnt.Default.Ana_Reduction;
             double MatXsize = Define.LENGX_HORI[Set_Cnt.Default.Ana_Area];
             double MatYsize = Define.LENGY_VERT[Set_Cnt.Default.Ana_Area];
             double PitchMatX = Define.PICHX_HORI[Set_Cnt.Default.Ana_Resolution];
@@ -66,14 +66,14 @@ namespace Measurement
                 switch (Set_Cnt.Default.Ana_ResInit)
                 {
                     //通常（指定なし）
-                    case 0:
+                    case (int)Define.Ana_Init.AUTO:
                         CalcInterfaceActMatResiLeastSqGnXF074.CalcInterfaceActmatResi(cTokenSource, ref AnaProgCnt);
                         break;
 
                     // Starts from the previous result's material and interface resistances, but
                     // only when that result has no error. Otherwise it falls back to the plain
                     // start.
-                    case 1:
+                    case (int)Define.Ana_Init.RESULT:
                         if (data.ana_err == 0)
                         {
                             CalcInterfaceActMatResiLeastSqGnXF074.CalcInterfaceActmatResi(data.Mat_res, data.Int_res, cTokenSource, ref AnaProgCnt);
@@ -86,7 +86,7 @@ namespace Measurement
                         break;
 
                     // Starts from the resistances entered in the settings.
-                    case 2:
+                    case (int)Define.Ana_Init.INPUT:
                         CalcInterfaceActMatResiLeastSqGnXF074.CalcInterfaceActmatResi(Set_Cnt.Default.Ana_CompR, Set_Cnt.Default.Ana_InterR, cTokenSource, ref AnaProgCnt);
                         break;
 

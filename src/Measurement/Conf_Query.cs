@@ -250,7 +250,7 @@ namespace Measurement
                     commandList.Add(":SENS:RES:RANG " + Define.RANGE[Properties.Set_Cnt.Default.Meas_Range]);
                     commandList.Add(":SAMP:RATE " + Define.SPEED[Properties.Set_Cnt.Default.Meas_Speed]);
                     // Ranges above RANGE_HIGH get a 0.2 s trigger delay so the high-resistance
-                    // reading can settle. RangeMeasureable and SearchAutoRange switch this delay
+                    // reading can settle. RangeMeasurable and SearchAutoRange switch this delay
                     // at the same boundary.
                     if (Properties.Set_Cnt.Default.Meas_Range > Define.RANGE_HIGH)
                     {
@@ -347,7 +347,7 @@ namespace Measurement
                 return Define.RET_DEVICE_ERROR;
             }
             if ((CommonTools.Parse.StringToValue_Byte(ReceiveBuf, 
-                NumberStyles.Any) & (byte)Define.RD_STATE_REQ_MUX) != 0)
+                NumberStyles.Any) & Define.RD_STATE_REQ_MUX) != 0)
             {
                 // The bit is also added to disp_err so the screen shows it.
                 meas_data.disp_err |= Define.RD_STATE_REQ_MUX;//画面表示に反映
@@ -381,12 +381,11 @@ namespace Measurement
                 //HI/LO判定モードの時はAutoStart無効
                 return ret;
             }
-            int isVolterr;
             //VoltSense接触判定(Touch方式の場合は抵抗測定条件設定も行う)
             if (touch) {
                 do
                 {
-                    isVolterr = ret = await Task.Run(() => JudgContact(form, 
+                    ret = await Task.Run(() => JudgContact(form, 
                         cToken, Properties.Set_Cnt.Default.Meas_ContVal, false));
                 } while (ret == Define.RET_OK && this.meas_data.totalerr_temp > (Properties.Set_Cnt.Default.Dev_Contact + 1));
                 if (ret != Define.RET_OK) {
@@ -417,7 +416,7 @@ namespace Measurement
                     }
                     do
                     {
-                        isVolterr = ret = await Task.Run(() => JudgContact(form, 
+                        ret = await Task.Run(() => JudgContact(form, 
                             cToken, Properties.Set_Cnt.Default.Meas_ContVal, false));
                     } while (ret == Define.RET_OK && this.meas_data.totalerr_temp <= (Properties.Set_Cnt.Default.Dev_Open + 1));
                 }
@@ -467,8 +466,6 @@ namespace Measurement
         /// <returns></returns>
         private async Task<int> JudgContact(Form_main form, CancellationToken cToken, double threshold, bool meas_cont, char pflg = '\0')
         {
-            string strCmd1;
-			
 			// Clears the counters and masks for the chosen mode. The loops below only add to them.
 			InitContactValue(meas_cont);
 
@@ -493,17 +490,15 @@ namespace Measurement
 			{
 				// Sense pass: array index volt selects scanner terminal volt+1 on both sides.
 				// Index 0 selects terminal 1,1.
-				strCmd1 = ":SENS:TERM 1," + (volt + 1) + "," + (volt + 1);
-				
 				//異常終了ならここでReturn
-				if (!SendQueryMsg(strCmd1))
+				if (!SendQueryMsg(":SENS:TERM 1," + (volt + 1) + "," + (volt + 1)))
 				{
 					return Define.RET_DEVICE_ERROR;
 				}
 
                 if (!cToken.IsCancellationRequested)
                 {
-                    if (await Task.Run(() => !ContactMeasureable(volt, threshold, meas_cont, pflg, ref cont_range)))
+                    if (await Task.Run(() => !ContactMeasurable(volt, threshold, meas_cont, pflg, ref cont_range)))
                     {
                         return Define.RET_DEVICE_ERROR;
                     }
@@ -528,9 +523,7 @@ namespace Measurement
             // Cont_res array while the terminal number is offset.
             while (curr < (volt + Define.SOURCE_NUM * 2))
             {
-                strCmd1 = ":SENS:TERM 1," + (curr + 6) + "," + (curr + 6);
-                
-                if (!SendQueryMsg(strCmd1))
+                if (!SendQueryMsg(":SENS:TERM 1," + (curr + 6) + "," + (curr + 6)))
 				{
 					//異常終了ならここでReturn
 					return Define.RET_DEVICE_ERROR;
@@ -538,7 +531,7 @@ namespace Measurement
 
                 if (!cToken.IsCancellationRequested)
                 {
-                    if (await Task.Run(() => !ContactMeasureable(curr, threshold, 
+                    if (await Task.Run(() => !ContactMeasurable(curr, threshold, 
                         meas_cont, pflg, ref cont_range)))
                     {
                         return Define.RET_DEVICE_ERROR;
@@ -609,7 +602,7 @@ namespace Measurement
         /// <param name="threshold"></param>
         /// <param name="meas_cont"></param>
         /// <returns>レンジ設定・測定エラーならReturn</returns>
-		private bool ContactMeasureable(int array_no, double threshold, bool meas_cont, char pflg, ref int range)
+		private bool ContactMeasurable(int array_no, double threshold, bool meas_cont, char pflg, ref int range)
 		{
             bool ret = false;
 
@@ -630,7 +623,7 @@ namespace Measurement
                 {
                     return false;
                 }
-                esr_val = (byte)CommonTools.Parse.StringToValue_Byte(ReceiveBuf, 
+                esr_val = CommonTools.Parse.StringToValue_Byte(ReceiveBuf, 
 					NumberStyles.Any);
 
 				//:ESR0?のラッチを確認
@@ -710,23 +703,23 @@ namespace Measurement
 					this.meas_data.totalerr_num++;
 					if (array_no < Define.SENSE_NUM)
 					{
-						this.meas_data.volt_contact |= (((int)1) << array_no);
+						this.meas_data.volt_contact |= (1 << array_no);
 						this.meas_data.volterr_num++;
 					}
 					else
 					{
-						this.meas_data.curr_contact |= (((int)1) << (array_no - Define.SENSE_NUM));
+						this.meas_data.curr_contact |= (1 << (array_no - Define.SENSE_NUM));
 					}
                 }
                 else {
                     this.meas_data.totalerr_temp++;
                     if (array_no < Define.SENSE_NUM)
                     {
-                        this.meas_data.voltcont_temp |= (((int)1) << array_no);
+                        this.meas_data.voltcont_temp |= (1 << array_no);
                     }
                     else
                     {
-                        this.meas_data.currcont_temp |= (((int)1) << (array_no - Define.SENSE_NUM));
+                        this.meas_data.currcont_temp |= (1 << (array_no - Define.SENSE_NUM));
                     }
                 }
 			}
@@ -862,7 +855,7 @@ namespace Measurement
                     int ret;
                     // adj_range carries over between pins, so each search starts from the largest
                     // range found so far rather than from RANGE_AUTOSTART.
-                    if ((ret = await Task.Run(() => RangeMeasureable(ref adj_range))) != Define.RET_OK)
+                    if ((ret = await Task.Run(() => RangeMeasurable(ref adj_range))) != Define.RET_OK)
                     {
                         return ret;
                     }
@@ -941,7 +934,7 @@ namespace Measurement
         /// </summary>
         /// <param name="range">開始レンジ．見つかったレンジを返す</param>
         /// <returns></returns>
-        private int RangeMeasureable(ref int range)
+        private int RangeMeasurable(ref int range)
         {
             byte esr_val;
             // direction stops the search from going back and forth. After stepping down, the first
@@ -969,7 +962,7 @@ namespace Measurement
                         return Define.RET_DEVICE_ERROR;
                     }
                     if ((CommonTools.Parse.StringToValue_Byte(ReceiveBuf,
-                        NumberStyles.Any) & (byte)Define.RD_STATE_REQ_MUX) != 0)
+                        NumberStyles.Any) & Define.RD_STATE_REQ_MUX) != 0)
                     {
                         meas_data.disp_err |= Define.RD_STATE_REQ_MUX;//画面表示に反映
                         MessageBox.Show(Properties.Resources.MsgMuxError,
@@ -1313,8 +1306,6 @@ namespace Measurement
             }
 
             //抵抗測定
-            string strMsg1;
-
             for (int curr = 0; curr < Define.SOURCE_NUM; curr++)
             {
                 //判定結果が出ていたらその判定を使用する
@@ -1341,9 +1332,7 @@ namespace Measurement
                         return Define.RET_CANCELED;
                     }
 
-                    strMsg1 = ":SENS:TERM 1," + (volt + 1) + "," + (curr + 1);
-                    
-                    if (!SendQueryMsg(strMsg1))
+                    if (!SendQueryMsg(":SENS:TERM 1," + (volt + 1) + "," + (curr + 1)))
                     {
                         return Define.RET_DEVICE_ERROR;
                     }
@@ -1413,7 +1402,7 @@ namespace Measurement
             }
             byte esr_val = CommonTools.Parse.StringToValue_Byte(ReceiveBuf, NumberStyles.Any);
             //過電流・過電圧は端子の接触ではないのでここでエラーにしておく
-            esr_val &= 96;
+            esr_val &= Define.RD_STATE_OCP | Define.RD_STATE_OVP;
 
             //テストファイル測定などで出せない抵抗を記録した場合も合わせる
             if (form.xmlf.back.Spec_mode == 1
@@ -1421,7 +1410,7 @@ namespace Measurement
             {
                 //コイルで想定されている抵抗測定範囲は50kΩ以内なので，
                 //それを上回る記録がされていたらデバッグ機能として動くように．
-                esr_val |= 64;
+                esr_val |= Define.RD_STATE_OVP;
             }
             //画面表示用のエラー情報をクリア
             meas_data.disp_err &= 152;

@@ -87,7 +87,7 @@ namespace Measurement
             }
 
             int dot = file_path.LastIndexOf(".");
-            var tempstr = file_path;
+            var base_path = file_path;
 
             for (;;)
             {
@@ -101,7 +101,7 @@ namespace Measurement
                 }
                 // The path is restored before each try, so suffixes replace each other instead of
                 // piling up as "_1_2".
-                file_path = tempstr;
+                file_path = base_path;
             }
         }
 
@@ -348,7 +348,7 @@ namespace Measurement
                 var fi = new FileInfo(Set_Cnt.Default.File_Path);
                 bool newFile = false;
                 bool metal = true;      //メタル基準で計測・解析されたか
-                bool not_ana = true;    //解析を実施したか
+                bool ana_done = true;    //解析を実施したか
 
                 // A file that exists but has zero length is treated like a new one so that it
                 // still gets the column line.
@@ -443,11 +443,11 @@ namespace Measurement
                     if (form.MatLayer_Text.Text.Equals("CONTACT ERR") || form.MatLayer_Text.Text.Equals("MEASUREMENT ERR"))
                     {
                         metal = false;
-                        not_ana = false;
+                        ana_done = false;
                     }
                     else if (form.MatLayer_Text.Text.Equals("CONSISTENCY ERR"))
                     {
-                        not_ana = false;
+                        ana_done = false;
                     }
                 }
 
@@ -491,7 +491,7 @@ namespace Measurement
                     list.Add(form.instrument.meas_data.meas_time.ToString(@"hh\:mm\:ss"));
                     list.Add(form.instrument.meas_data.Temp.ValueToString("F1"));
 
-                    if(not_ana)
+                    if(ana_done)
                     {
                         if (form.instrument.meas_data.ana_err == 0)
                         {
@@ -601,13 +601,13 @@ namespace Measurement
                 var fi = new FileInfo(file_path);
                 bool newFile = false;
                 byte sel_flg = 0;
-                int dev_flg = file_path.IndexOf("SHORT");
-                var devzr = file_path.IndexOf("RM9004");
+                int short_pos = file_path.IndexOf("SHORT");
+                var rm9004_pos = file_path.IndexOf("RM9004");
                 
                 // For the RM9004 short check the header is written on every call, even when the
                 // file already has content. Every other case writes it only when the file is
                 // missing or empty.
-                if( cflg && dev_flg != -1 && devzr !=-1)
+                if( cflg && short_pos != -1 && rm9004_pos !=-1)
                 {
                     newFile = true;
                     sel_flg = 0;
@@ -624,11 +624,11 @@ namespace Measurement
                     }
                     if (cflg)
                     {
-                        if (dev_flg != -1 && devzr == -1)
+                        if (short_pos != -1 && rm9004_pos == -1)
                         {
                             sel_flg = 1;
                         }
-                        else if (dev_flg == -1 && devzr != -1)
+                        else if (short_pos == -1 && rm9004_pos != -1)
                         {
                             sel_flg = 2;
                         }
@@ -781,7 +781,7 @@ namespace Measurement
             //書き込み
             try
             {
-                int dev_flg = file_path.IndexOf("SHORT");
+                int short_pos = file_path.IndexOf("SHORT");
                 cw = new xf074Appli.CsvWriter(file_path, true);
                 list.Add("Date");
                 list.Add("Time");
@@ -797,7 +797,7 @@ namespace Measurement
                 list.Clear();
                 list.Add(data.dnow.ToString("yyyy-MM-dd", DateTimeFormatInfo.InvariantInfo));
                 list.Add(data.dnow.ToString("H:mm:ss", DateTimeFormatInfo.InvariantInfo));
-                if (dev_flg != -1)
+                if (short_pos != -1)
                 {
                     list.Add(Set_Cnt.Default.Dev_9004rdg.ValueToString("G"));
                     list.Add(Set_Cnt.Default.Dev_9004fs.ValueToString("G"));

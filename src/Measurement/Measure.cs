@@ -40,7 +40,7 @@ namespace Measurement
         }
 
         // コンタクトエラー情報初期化(測定許容回数を上限で有効化するために、コンタクトエラー回数はリセットしないようにしてみる。)↓20180920        
-        public void InitContactValue(bool meas_cont)    // MainCalcProcress() → MainTrimPotData() で呼ばれる
+        public void InitContactValue(bool meas_cont)    // MainCalcProcess() → MainTrimPotData() で呼ばれる
         {
             if (meas_cont == true)
             {
@@ -65,14 +65,14 @@ namespace Measurement
         {
             if ((meas_data.disp_err & 0x7f) != 0)
             {
-                if ((meas_data.disp_err & 0x10) != 0)
+                if ((meas_data.disp_err & xf074Appli.Define.RD_STATE_REQ_MUX) != 0)
                 { // 0x10のとき
                     form.Invoke(new Action(() =>
                     {
                         System.Windows.Forms.MessageBox.Show(xf074Appli.Properties.Resources.MsgMuxError, xf074Appli.Properties.Resources.StrAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     ));
-                    return 3;  // 多チャンネルスキャナ通信エラーで計測を異常終了
+                    return xf074Appli.Define.RET_MUX_ERROR;  // 多チャンネルスキャナ通信エラーで計測を異常終了
                 }
                 else
                 {
@@ -80,7 +80,7 @@ namespace Measurement
                     if (xf074Appli.Properties.Set_Cnt.Default.Meas_Err == false)
                     {
                         SetMeasErrMessage(form);
-                        return 4;   // 聴取ボタン不可
+                        return xf074Appli.Define.RET_NG;   // 聴取ボタン不可
                     }
                     else
                     {
@@ -90,19 +90,19 @@ namespace Measurement
                         {
                             meas_data.disp_err |= 0x03; // 設定コンタクト許容回数以上→4探針使用不可
                             SetMeasErrMessage(form);
-                            return 4;   // 聴取ボタン不可
+                            return xf074Appli.Define.RET_NG;   // 聴取ボタン不可
                         }
                     }
                 }
             }
-            return 0;
+            return xf074Appli.Define.RET_OK;
         }
 
         // ----------- 測定共通処理ここまで -------------------------
 
         // ----------- プロセス実行処理ここから ---------------------
 
-        public async Task<bool> MainCalcProcress(xf074Appli.Form_main form, CancellationTokenSource cTokenSource, bool fout, bool disp)
+        public async Task<bool> MainCalcProcess(xf074Appli.Form_main form, CancellationTokenSource cTokenSource, bool fout, bool disp)
         {
             if (MainTrimPotData(form, fout, disp) == false)
             {
@@ -216,28 +216,28 @@ namespace Measurement
             }
         }
 
-        void ErrChk_Trim_Two(ref bool[,] errflg, int first, int sencond, int i, ref int v)
+        void ErrChk_Trim_Two(ref bool[,] errflg, int first, int second, int i, ref int v)
         {
             if (meas_data.meas_err[i, first] == true)
             {
-                if (meas_data.meas_err[i, sencond] == true)
+                if (meas_data.meas_err[i, second] == true)
                 {
                     errflg[i, v++] = true;
                 }
                 else // new平均化
                 {
-                    meas_data.Trim_volt[i, v++] = meas_data.Std_volt[i, sencond];
+                    meas_data.Trim_volt[i, v++] = meas_data.Std_volt[i, second];
                 }
             }
             else
             {
-                if (meas_data.meas_err[i, sencond] == true)
+                if (meas_data.meas_err[i, second] == true)
                 {
                     meas_data.Trim_volt[i, v++] = meas_data.Std_volt[i, first];
                 }
                 else // new 平均化
                 {
-                    meas_data.Trim_volt[i, v++] = (meas_data.Std_volt[i, first] + meas_data.Std_volt[i, sencond]) / 2.0;
+                    meas_data.Trim_volt[i, v++] = (meas_data.Std_volt[i, first] + meas_data.Std_volt[i, second]) / 2.0;
                 }
             }
         }

@@ -6,7 +6,7 @@ namespace xf074Appli {
     public static class Define {
 
         // スレッドの状態
-        public const  string STAT_IDEL      = "Idle";               // 待機中
+        public const  string STAT_IDLE      = "Idle";               // 待機中
         public const  string STAT_START     = "Start";              // 開始
         public const  string STAT_WCONT     = "Waiting for contact";// コンタクト待ち
         public const  string STAT_MEAS      = "Measurement";        // 測定中
@@ -190,9 +190,9 @@ namespace xf074Appli {
         public static readonly double MAX_2611_RDG        = 10.0;                  // 校正時導入器読み取り差許容値の上限値
         public static readonly double MIN_2611_FS         = 0.001;                 // 校正時導入器フルスケール値差許容値の下限値
         public static readonly double MAX_2611_FS         = 10.0;                  // 校正時導入器フルスケール値差許容値の上限値
-        public static readonly double MIN_2611_COMPRDF    = 0.1;                   // 校正時基準面積間抵抗（2611概算値）許容値の下限値
+        public static readonly double MIN_2611_COMPRDG    = 0.1;                   // 校正時基準面積間抵抗（2611概算値）許容値の下限値
         public static readonly double MAX_2611_COMPRDG    = 10.0;                  // 校正時基準面積間抵抗（2611概算値）許容値の上限値
-        public static readonly double MIN_2611_INTERRDF   = 0.1;                   // 校正時内部面積間抵抗（2611概算値）許容値の下限値
+        public static readonly double MIN_2611_INTERRDG   = 0.1;                   // 校正時内部面積間抵抗（2611概算値）許容値の下限値
         public static readonly double MAX_2611_INTERRDG   = 10.0;                  // 校正時内部面積間抵抗（2611概算値）許容値の上限値
 
         public static readonly double MIN_2611_COMP   = 0.01;                      // 校正時基準面積間抵抗許容値の下限値

@@ -94,12 +94,12 @@ namespace xf074Appli
                     // 言語書き込み
                     {
                         // A missing file or an unknown language name falls back to en-US.
-                        string str_lang = System.Windows.Forms.Application.StartupPath + "\\Languages\\lang.txt";
-                        if (File.Exists(str_lang))
+                        string lang_file = System.Windows.Forms.Application.StartupPath + "\\Languages\\lang.txt";
+                        if (File.Exists(lang_file))
                         {
                             {
                                 CsvReader csv_reader = new CsvReader();
-                                string lang = csv_reader.ReadLineRandom(str_lang, null, 1);
+                                string lang = csv_reader.ReadLineRandom(lang_file, null, 1);
                                 switch (lang)
                                 {
                                     case "English":
@@ -214,21 +214,21 @@ namespace xf074Appli
         // フォーム表示位置設定
         private void Form_DispPos()
         {
-            bool flg = true;
-            int num = Screen.AllScreens.Length;
+            bool off_screen = true;
+            int screen_count = Screen.AllScreens.Length;
             // 記録時画面数と現在画面数が一致した場合
-            if (Properties.Settings.Default.Screens == num)
+            if (Properties.Settings.Default.Screens == screen_count)
             {
                 foreach (Screen s in Screen.AllScreens)
                 {
                     int right = s.Bounds.X + s.Bounds.Width;        // 画面の右端
-                    int botom = s.Bounds.Y + s.Bounds.Height;       // 画面の下端
+                    int bottom = s.Bounds.Y + s.Bounds.Height;      // 画面の下端
                     if (right > Properties.Settings.Default.Location.X)
                     {
-                        if (botom > Properties.Settings.Default.Location.Y)
+                        if (bottom > Properties.Settings.Default.Location.Y)
                         {
                             Location = Properties.Settings.Default.Location;
-                            flg = false;
+                            off_screen = false;
                             break;
                         }
                     }
@@ -238,11 +238,11 @@ namespace xf074Appli
             {
                 // A changed screen count is stored, so the position saved next is checked against
                 // the new layout.
-                Properties.Settings.Default.Screens = num;
+                Properties.Settings.Default.Screens = screen_count;
                 Properties.Settings.Default.Save();
             }
             // どれにも当てはまらない場合
-            if (flg == true)
+            if (off_screen == true)
             {
                 Location = new Point(0, 0);
             }
@@ -438,7 +438,7 @@ namespace xf074Appli
             Copy_Button.Font = ListClr_Button.Font = base_font;                    // 結果表示部
         }
 
-        // make sure that existsing setting file dont have invalid parameter
+        // make sure that existing setting file don't have invalid parameter
         private bool Settings_Err()
         {
             // 設定ファイル言語情報判定
@@ -459,12 +459,12 @@ namespace xf074Appli
                 return true;
             }
             // 測定面積判定
-            if ((0 > Set_Cnt.Default.Ana_Area) || (2 < Set_Cnt.Default.Ana_Area))
+            if ((0 > Set_Cnt.Default.Ana_Area) || (Define.AREA_MAX < Set_Cnt.Default.Ana_Area))
             {
                 return true;
             }
             // 調整観点判定
-            if ((0 > Set_Cnt.Default.Ana_Resolution) || (2 < Set_Cnt.Default.Ana_Resolution))
+            if ((0 > Set_Cnt.Default.Ana_Resolution) || (Define.RESOLUTION_MAX < Set_Cnt.Default.Ana_Resolution))
             {
                 return true;
             }
@@ -479,7 +479,7 @@ namespace xf074Appli
                 return true;
             }
             // 初期値方法判定
-            if ((0 > Set_Cnt.Default.Ana_ResInit) || (2 < Set_Cnt.Default.Ana_ResInit))
+            if ((0 > Set_Cnt.Default.Ana_ResInit) || (Define.AINIT_MAX < Set_Cnt.Default.Ana_ResInit))
             {
                 return true;
             }
@@ -524,12 +524,12 @@ namespace xf074Appli
                 return true;
             }
             // 比較抵抗値許容差判定
-            if (((Define.MIN_2611_COMPRDF > Set_Cnt.Default.Dev_2611Comprdg) || (Define.MAX_2611_COMPRDG < Set_Cnt.Default.Dev_2611Comprdg)))
+            if (((Define.MIN_2611_COMPRDG > Set_Cnt.Default.Dev_2611Comprdg) || (Define.MAX_2611_COMPRDG < Set_Cnt.Default.Dev_2611Comprdg)))
             {
                 return true;
             }
             // 界面抵抗値許容差判定
-            if (((Define.MIN_2611_INTERRDF > Set_Cnt.Default.Dev_2611Interrdg) || (Define.MAX_2611_INTERRDG < Set_Cnt.Default.Dev_2611Interrdg)))
+            if (((Define.MIN_2611_INTERRDG > Set_Cnt.Default.Dev_2611Interrdg) || (Define.MAX_2611_INTERRDG < Set_Cnt.Default.Dev_2611Interrdg)))
             {
                 return true;
             }
@@ -642,24 +642,20 @@ namespace xf074Appli
             {
 
                 // 検出したデバイスが複数 
-                var s = usb_devicename.Select((item, index) => new { item, index });
-
                 // ポートを見つける
-                foreach (var s1 in s)
+                foreach (var device in usb_devicename.Select((item, index) => new { item, index }))
                 {
-                    string serchPortNo = "";
-
                     // ポート番号取得
-                    serchPortNo = commport.GetComportNo(s1.item);
+                    string portNo = commport.GetComportNo(device.item);
 
                     // 直前に設定していたポート番号と比較
-                    if (Properties.Settings.Default.SetCommUsbPort.Equals(serchPortNo))
+                    if (Properties.Settings.Default.SetCommUsbPort.Equals(portNo))
                     {
                         // 一致している場合はそのポート番号
-                        comport_no = serchPortNo;
+                        comport_no = portNo;
 
                         // 接続位置取得
-                        socket_index = s1.index;
+                        socket_index = device.index;
 
                         break;
                     }
@@ -694,10 +690,10 @@ namespace xf074Appli
         }
 
         // 通信状態セットコマンド処理
-        public void SetCommPortLbl(bool port_w = true,string serial = "")
+        public void SetCommPortLbl(bool connected = true,string serial = "")
         {
             // ポート接続済みの場合
-            if ((port_w == true) && (Properties.Settings.Default.SetCommUsbPort.Contains("COM")))
+            if ((connected == true) && (Properties.Settings.Default.SetCommUsbPort.Contains("COM")))
             {
                 // 通信接続ポート情報
                 CommPort_Lbl.Text = "Connected S/N:" + serial;
@@ -1014,7 +1010,7 @@ namespace xf074Appli
                     }
                 }
                 // 関数操作後情報セット
-                DXBeforeAfter(cToken, '\u0005');
+                DXBeforeAfter(cToken, (char)Define.DX_Cond.END);
 
                 // ステータスファイルをIdleに戻す
                 if (usbkey_id == 1)
@@ -1069,7 +1065,7 @@ namespace xf074Appli
                 // パス作成
                 file_path = file_path + "CHECK_RM2611.csv";
                 // 操作前情報セット（標準試料）
-                if (DXBeforeAfter(cToken, '\u0004'))
+                if (DXBeforeAfter(cToken, (char)Define.DX_Cond.START_2611STD))
                 {
                     // 日時取得
                     instrument.meas_data.dnow = DateTime.Now;
@@ -1100,7 +1096,7 @@ namespace xf074Appli
                                 // 日時取得
                                 instrument.meas_data.dnow = DateTime.Now;
                                 // 演算をする
-                                if (await Task.Run(() => { return instrument.MainCalcProcress(this, cancelTokenSource, false, true); }) == true)
+                                if (await Task.Run(() => { return instrument.MainCalcProcess(this, cancelTokenSource, false, true); }) == true)
                                 {
                                     // 体積固有抵抗値を結果一覧に記録
                                     instrument.ShowResistance(this, 3);
@@ -1114,15 +1110,15 @@ namespace xf074Appli
                                         // example, comp_ref 2.0E-3 and Dev_2611Comprdg 5 give a
                                         // band from 1.9E-3 to 2.1E-3. Mat_res must fall within the
                                         // comp_ref band and Int_res within the inter_ref band.
-                                        double tmp   = xmlf.back.comp_ref * Set_Cnt.Default.Dev_2611Comprdg * 0.01;
-                                        double tmp1  = xmlf.back.comp_ref - tmp;
-                                        double tmp2  = xmlf.back.comp_ref + tmp;
-                                        double tmp3  = xmlf.back.inter_ref * Set_Cnt.Default.Dev_2611Interrdg * 0.01;
-                                        double tmp4  = xmlf.back.inter_ref - tmp3;
-                                        double tmp5  = xmlf.back.inter_ref + tmp3;
+                                        double comp_tol = xmlf.back.comp_ref * Set_Cnt.Default.Dev_2611Comprdg * 0.01;
+                                        double comp_min = xmlf.back.comp_ref - comp_tol;
+                                        double comp_max = xmlf.back.comp_ref + comp_tol;
+                                        double inter_tol = xmlf.back.inter_ref * Set_Cnt.Default.Dev_2611Interrdg * 0.01;
+                                        double inter_min = xmlf.back.inter_ref - inter_tol;
+                                        double inter_max = xmlf.back.inter_ref + inter_tol;
                                         // 良否判定
-                                        if ((tmp1 > instrument.meas_data.Mat_res) || (tmp2 < instrument.meas_data.Mat_res) 
-                                            || (tmp4 > instrument.meas_data.Int_res) || (tmp5 < instrument.meas_data.Int_res))
+                                        if ((comp_min > instrument.meas_data.Mat_res) || (comp_max < instrument.meas_data.Mat_res) 
+                                            || (inter_min > instrument.meas_data.Int_res) || (inter_max < instrument.meas_data.Int_res))
                                         {
                                             // 解析値不良フラグ
                                             instrument.meas_data.checkana_err = true;
@@ -1155,18 +1151,16 @@ namespace xf074Appli
                 SetCntReload();
 
                 // 関数操作後情報セット
-                DXBeforeAfter(cToken, '\u0005');
+                DXBeforeAfter(cToken, (char)Define.DX_Cond.END);
             }
         }
         public bool DXBeforeAfter(System.Threading.CancellationToken cToken, char mode)
         {
             // 処理後戻り値
             bool ret_val = false;
-            // 戻り値表示用変数
-            bool dispbl;
 
             // 操作終了後設定
-            if (mode == '\u0005')
+            if (mode == (char)Define.DX_Cond.END)
             {
                 if (cToken.IsCancellationRequested == true)
                 {
@@ -1180,7 +1174,7 @@ namespace xf074Appli
                     Tools.Beep();
                 }
                 // ボタン表示設定
-                Start_Button.Enabled = dispbl = menuStrip1.Enabled = Settings.Enabled = HIOKILOGO_pictureBox.Enabled = true;
+                Start_Button.Enabled = menuStrip1.Enabled = Settings.Enabled = HIOKILOGO_pictureBox.Enabled = true;
                 SettingsToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.S;
                 Stop_Button.Enabled = false;
 
@@ -1204,11 +1198,11 @@ namespace xf074Appli
                 instrument.InitShowResistance();
 
                 // ボタン表示設定
-                Start_Button.Enabled = dispbl = Restart_Button.Enabled = menuStrip1.Enabled = Settings.Enabled = HIOKILOGO_pictureBox.Enabled = false;
+                Start_Button.Enabled = Restart_Button.Enabled = menuStrip1.Enabled = Settings.Enabled = HIOKILOGO_pictureBox.Enabled = false;
                 // Closes an open settings dialog. A check started from a status file can arrive
                 // while that dialog is shown.
                 SetFormDispose();
-                Menu_SaveBasic = Menu_SaveMeas = dispbl;
+                Menu_SaveBasic = Menu_SaveMeas = false;
                 Stop_Button.Enabled = true;
 
                 // 結果表示変数を初期化
@@ -1221,7 +1215,7 @@ namespace xf074Appli
                     State.SetMeasBarMax(Define.PIN_NUM + Define.ALL_NUM);
                 }
                 // 標準試料
-                else if (mode == '\u0004')
+                else if (mode == (char)Define.DX_Cond.START_2611STD)
                 {
                     State.SetMeasBarMax(Define.ALL_NUM);
                 }
@@ -1422,7 +1416,7 @@ namespace xf074Appli
 
                                             // 条件反映
                                             Settings.InitControl();
-                                            if (await Task.Run(() => { return instrument.MainCalcProcress(this, cancelTokenSource, false, false); }) == false)
+                                            if (await Task.Run(() => { return instrument.MainCalcProcess(this, cancelTokenSource, false, false); }) == false)
                                             {
                                                 break;
                                             }
@@ -1505,7 +1499,7 @@ namespace xf074Appli
                                     else
                                     {
                                         // 抵抗データ取得
-                                        state_flg = await Task.Run(() => { return instrument.GetRData(this, cToken, 0); });
+                                        state_flg = await Task.Run(() => { return instrument.GetRData(this, cToken, (int)Measurement.Conf_Query.RD_Mode.NORMAL); });
                                         if (state_flg != (int)Measurement.Meas_Cond.NORM_END)
                                         {
                                             break;
@@ -1538,7 +1532,7 @@ namespace xf074Appli
                                             Task<int> open_task = Task.Run(() => { return instrument.AutoStart(this, cancelTokenSource.Token, false); });
 
                                             // 界面抵抗値算出処理
-                                            if (await Task.Run(() => { return instrument.MainCalcProcress(this, cancelTokenSource, true, true); }))
+                                            if (await Task.Run(() => { return instrument.MainCalcProcess(this, cancelTokenSource, true, true); }))
                                             {
                                                 // 体積固有抵抗値を結果一覧に記録
                                                 instrument.ShowResistance(this, Set_Cnt.Default.Meas_Mode);
@@ -1569,7 +1563,7 @@ namespace xf074Appli
                                         else
                                         {
                                             // 界面抵抗値算出処理
-                                            if (await Task.Run(() => { return instrument.MainCalcProcress(this, cancelTokenSource, true, true); }) == false)
+                                            if (await Task.Run(() => { return instrument.MainCalcProcess(this, cancelTokenSource, true, true); }) == false)
                                             {
                                                 if (cancelTokenSource.IsCancellationRequested == false)
                                                 {
@@ -1769,7 +1763,7 @@ namespace xf074Appli
             // 体積固有抵抗値測定処理
             if (await Task.Run(() =>
             {
-                return instrument.MainCalcProcress(this, cancelTokenSource, false, false);
+                return instrument.MainCalcProcess(this, cancelTokenSource, false, false);
             }))
             {
                 // 体積固有抵抗値を結果一覧に記録
