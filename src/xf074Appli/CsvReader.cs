@@ -138,7 +138,7 @@ namespace xf074Appli
             }
 
             // 指定回数分、1行分の文字列を取得する
-            for (int item = 0; item < line_offset; item++)
+            for (int i = 0; i < line_offset; i++)
             {
                 // ファイルの終端はどうかを判定する
                 if (sr.Peek() < 0)

@@ -75,21 +75,21 @@ namespace xf074Appli
                 }
 
                 // 区切り文字の設定
-                string strSperate;
+                string separator;
 
                 // The separator is chosen on every write, so a settings change takes effect from
                 // the next row.
                 if (!Properties.Set_Cnt.Default.File_Separator)
                 {
-                    strSperate = ",";
+                    separator = ",";
                 }
                 else
                 {
-                    strSperate = ";";
+                    separator = ";";
                 }
 
                 // 出力
-                sw.Write(string.Join(strSperate, data));
+                sw.Write(string.Join(separator, data));
             }
             catch(Exception)
             {
@@ -151,8 +151,7 @@ namespace xf074Appli
         /// </summary>
         public void Flush()
         {
-            // index counts failed flush attempts.
-            int index = 0;
+            int failures = 0;
 
             while (true)
             {
@@ -164,12 +163,12 @@ namespace xf074Appli
                 {
                     Thread.Sleep(DEF_RETRY_INTERVAL_ms);
 
-                    index++;
+                    failures++;
 
                     // The count is compared with the retry interval, not the timeout: the loop
                     // stops after 101 failures, about 10 seconds of sleeping, and the last failure
                     // goes to the caller, which reports it.
-                    if (index > DEF_RETRY_INTERVAL_ms)
+                    if (failures > DEF_RETRY_INTERVAL_ms)
                     {
                         throw;
                     }

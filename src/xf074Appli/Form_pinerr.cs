@@ -56,7 +56,7 @@ namespace xf074Appli
 			Bitmap _in = new Bitmap( Properties.Resources._in ) ;
 			Bitmap _out = new Bitmap( Properties.Resources._out ) ;
 			
-			Graphics g = Graphics.FromImage((Image)err_pin) ;
+			Graphics g = Graphics.FromImage(err_pin) ;
 			g.DrawImage ( _in, new Point( 0, 0) ) ;
 			// x is the row (it advances p[1]) and y is the column (it advances p[0]).
 			for ( int x = 0; x < 7; x++ ) 

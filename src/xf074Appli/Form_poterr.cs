@@ -40,10 +40,10 @@ namespace xf074Appli
         {
             // The link shows as visited only while the guide dialog is open.
             Plan2_linkLbl.LinkVisited = true;
-            Form_mainte frm_mainte1 = new Form_mainte(true);
-            frm_mainte1.ShowDialog();
+            Form_mainte frm_mainte = new Form_mainte(true);
+            frm_mainte.ShowDialog();
             // A form shown with ShowDialog is not disposed on close, so it is disposed here.
-            frm_mainte1.Dispose();
+            frm_mainte.Dispose();
             Plan2_linkLbl.LinkVisited = false;
 
         }
@@ -51,9 +51,9 @@ namespace xf074Appli
         private void Plan4_linkLbl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Plan4_linkLbl.LinkVisited = true;
-            Form_mainte frm_mainte2 = new Form_mainte(false);
-            frm_mainte2.ShowDialog();
-            frm_mainte2.Dispose();
+            Form_mainte frm_mainte = new Form_mainte(false);
+            frm_mainte.ShowDialog();
+            frm_mainte.Dispose();
             Plan4_linkLbl.LinkVisited = false;
         }
     }

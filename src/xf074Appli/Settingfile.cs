@@ -204,9 +204,9 @@ namespace xf074Appli
         /// <returns>bool 判定結果</returns>
         public static bool ResultsPath(string str)
         {
-            // flag is true while the default path is in use; the method returns !flag, so it
+            // use_default is true while the default path is in use; the method returns !use_default, so it
             // reports false when it falls back to the default even though a path was still stored.
-            bool flag = true;
+            bool use_default = true;
             // 文字列(空)の場合、デフォルトの文字列を設定
             if (str == "")
             {
@@ -220,12 +220,12 @@ namespace xf074Appli
             else
             {
                 Properties.Set_Cnt.Default.File_Path = str;
-                flag = false;
+                use_default = false;
             }
 
             // An empty or rejected entry still overwrites the stored path with the desktop default
             // before the false return.
-            return !flag;
+            return !use_default;
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace xf074Appli
         {
             // This follows the same rule as ResultsPath: the desktop default is stored on fallback
             // and false is returned.
-            bool flag = true;
+            bool use_default = true;
             // 文字列(空)の場合、デフォルトの文字列を設定
             if (str == "")
             {
@@ -251,10 +251,10 @@ namespace xf074Appli
             else
             {
                 Properties.Set_Cnt.Default.File_Basicpath = str;
-                flag = false;
+                use_default = false;
             }
 
-            return !flag;
+            return !use_default;
         }
 
         /// <summary>
@@ -531,14 +531,14 @@ namespace xf074Appli
         /// <returns>bool 判定結果</returns>
         public static bool IterationNum(string str)
         {
-            int dtime = CommonTools.Parse.StringToValue_Int32(str);
+            int repeat = CommonTools.Parse.StringToValue_Int32(str);
 
-            if (dtime < Define.MIN_REPEAT || dtime > Define.MAX_REPEAT)
+            if (repeat < Define.MIN_REPEAT || repeat > Define.MAX_REPEAT)
             {
                 return false;
             }
 
-            Properties.Set_Cnt.Default.Ana_Repeat = dtime;
+            Properties.Set_Cnt.Default.Ana_Repeat = repeat;
 
             return true;
         }
@@ -550,14 +550,14 @@ namespace xf074Appli
         /// <returns>bool 判定結果</returns>
         public static bool ReductionFactor(string str)
         {
-            double fvolume = CommonTools.Parse.StringToValue_Double(str);
+            double reduction = CommonTools.Parse.StringToValue_Double(str);
 
-            if (fvolume < Define.MIN_RED || fvolume > Define.MAX_RED)
+            if (reduction < Define.MIN_RED || reduction > Define.MAX_RED)
             {
                 return false;
             }
 
-            Properties.Set_Cnt.Default.Ana_Reduction = fvolume;
+            Properties.Set_Cnt.Default.Ana_Reduction = reduction;
 
             return true;
         }
@@ -704,7 +704,7 @@ namespace xf074Appli
         /// <returns>true：座標チェック正常</returns>
         public bool FormLocation(Form_main form, string x, string y)
         {
-            Boolean flagChk = false;
+            bool on_screen = false;
 
             // 文字列を数値に変換
             int val_x = CommonTools.Parse.StringToValue_Int32(x);
@@ -723,13 +723,13 @@ namespace xf074Appli
                 // accepted.
                 if (screen_left <= val_x && val_x <= screen_right && screen_top <= val_y && val_y <= screen_bottom)
                 {
-                    flagChk = true;
+                    on_screen = true;
                     break;
                 }
             }
 
             // 画面外の場合は位置を変更しない
-            if (!flagChk)
+            if (!on_screen)
             {
                 // An off-screen position leaves both the saved location and the form position as
                 // they were.

@@ -36,11 +36,6 @@ namespace xf074Appli
             [DataMemberAttribute(Name = "setup_lang")]
             public string SetupLang { get; set; }
         }
-
-        public LatestVersionSetup()
-        {
-            SetupList setup_list = new SetupList();
-        }
     }
 
     internal class Update
@@ -154,7 +149,6 @@ namespace xf074Appli
                 File.Delete(path_w);
 
                 //バージョン管理クラスに格納
-                latest_ver_setup = null;
                 latest_ver_setup = Json2Object<LatestVersionSetup>(strJson);
                 Console.WriteLine(latest_ver_setup.SetupLists[0].SetupName);
 
@@ -194,9 +188,9 @@ namespace xf074Appli
         /// <returns></returns>
         static T Json2Object<T>(string strJson)
         {
-            DataContractJsonSerializer st = new DataContractJsonSerializer(typeof(T));
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(T));
             MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(strJson));
-            return (T)st.ReadObject(ms);
+            return (T)serializer.ReadObject(ms);
         }
 
         /// <summary>
@@ -319,7 +313,7 @@ namespace xf074Appli
         /// </summary>
         /// <param name="_str_brilavel_ver"></param>
         /// <returns></returns>
-        private int GetVersionInterger(string _str_brilavel_ver)
+        private int GetVersionInteger(string _str_brilavel_ver)
         {
             int num = 0;
             Regex regex = new System.Text.RegularExpressions.Regex(@"V\d{1}.\d{2}", RegexOptions.IgnoreCase);
