@@ -24,7 +24,7 @@ namespace xf074Appli
         }
 
         //Password check
-        //Return value: True is Pw_Text is written Password, otherwise False.
+        //Return value: True if Pw_Text holds the password, otherwise False.
         public bool UCtrl_SetAdmini_Update(Form_main form)
         {
             if (Pw_Text.Text == form.xmlf.back.Password) return true;
@@ -35,7 +35,7 @@ namespace xf074Appli
             }
         }
 
-        //When Enter on the keyword isd pressed, close the form.
+        //When Enter is pressed in the password box, close the form.
         private void Pw_Text_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyData == Keys.Return)

@@ -239,8 +239,7 @@ namespace xf074Appli
             {
                 // The repeat count is an integer. A midpoint rounds away from zero, for example
                 // 2.5 becomes 3.
-                int tmp = (int)Math.Round(value.Value, 0, MidpointRounding.AwayFromZero);
-                this.Repeat_Text.Text = tmp.ToString();
+                this.Repeat_Text.Text = ((int)Math.Round(value.Value, 0, MidpointRounding.AwayFromZero)).ToString();
             }
         }
         private void Red_Text_Leave(object sender, EventArgs e)
@@ -253,8 +252,7 @@ namespace xf074Appli
             }
             // Four decimals match the F4 display, so the shown and saved values agree, for example
             // 0.56789 becomes 0.5679.
-            double tmp = Math.Round(value.Value, 4, MidpointRounding.AwayFromZero);
-            this.Red_Text.Text = tmp.ValueToString("F4");
+            this.Red_Text.Text = Math.Round(value.Value, 4, MidpointRounding.AwayFromZero).ValueToString("F4");
         }
         // 解析条件タブ
         private void CompR_Text_Leave(object sender, EventArgs e)
@@ -265,10 +263,9 @@ namespace xf074Appli
                 this.CompR_Text.Text = Set_Cnt.Default.Ana_CompR.ValueToString("0.000E+00");
                 return;
             }
-            double val = (double)value;
             // This uses the same format as InitControl, so a value typed back in looks like a
             // loaded one.
-            this.CompR_Text.Text = val.ValueToString("0.000E+00");
+            this.CompR_Text.Text = value.Value.ValueToString("0.000E+00");
         }
         private void InterR_Text_Leave(object sender, EventArgs e)
         {
@@ -278,8 +275,7 @@ namespace xf074Appli
                 this.InterR_Text.Text = Set_Cnt.Default.Ana_InterR.ValueToString("0.000E+00");
                 return;
             }
-            double val = (double)value;
-            this.InterR_Text.Text = val.ValueToString("0.000E+00");
+            this.InterR_Text.Text = value.Value.ValueToString("0.000E+00");
         }
         #endregion
         //
@@ -311,11 +307,11 @@ namespace xf074Appli
         }
 
         // 解析条件有効・無効
-        private void Analysis_Cond_Enable(bool flg)
+        private void Analysis_Cond_Enable(bool enable)
         {
             // Set_Button is not part of this group.
             this.Repeat_Text.Enabled = this.Red_Text.Enabled = this.ResSFine_Rd.Enabled = this.ResFine_Rd.Enabled = this.ResNorm_Rd.Enabled = this.AreaWide_Rd.Enabled = 
-                this.AreaMed_Rd.Enabled = this.AreaNorm_Rd.Enabled = flg;
+                this.AreaMed_Rd.Enabled = this.AreaNorm_Rd.Enabled = enable;
         }
 
         // 測定条件
@@ -390,8 +386,7 @@ namespace xf074Appli
             {
                 // This rounds the same way as Repeat_Text_Leave, so the saved count equals the
                 // shown one.
-                int tmp = (int)Math.Round(val, 0, MidpointRounding.AwayFromZero);
-                Set_Cnt.Default.Ana_Repeat = tmp;
+                Set_Cnt.Default.Ana_Repeat = (int)Math.Round(val, 0, MidpointRounding.AwayFromZero);
                 // The main state panel is refreshed only when a new repeat count was stored.
                 f_main.State.InitControl();
             }

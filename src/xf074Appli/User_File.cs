@@ -133,7 +133,7 @@ namespace xf074Appli
             System.IO.StreamReader sr;
             string stgTarget;
             string str;
-            int subStg;
+            int sectionLength;
             int i;
 
             sr = new System.IO.StreamReader(read_path, System.Text.Encoding.GetEncoding("UTF-8"));
@@ -166,8 +166,8 @@ namespace xf074Appli
                 }
                 stgTarget = stgTarget.Insert(1, "/");
                 // The length runs from the opening tag to the last matching closing tag.
-                subStg = stringData.LastIndexOf(stgTarget) - i;
-                str = str + "\r\n" + stringData.Substring(i, subStg + stgTarget.Length);
+                sectionLength = stringData.LastIndexOf(stgTarget) - i;
+                str = str + "\r\n" + stringData.Substring(i, sectionLength + stgTarget.Length);
                 // 最後
                 str += "\r\n    </userSettings>\r\n</configuration>";
             }
@@ -196,14 +196,13 @@ namespace xf074Appli
         // 「Save」ボタンを押されたときのイベント
         private void Save_Button_Click(object sender, EventArgs e)
         {
-            string nowTime = "";
             // yyyyMMddHHmmss gives 14 digits, so default file names sort by save time.
-            nowTime = "Settings_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".config";
+            string defaultFileName = "Settings_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".config";
 
             // ダイアログ表示
             System.Windows.Forms.SaveFileDialog saveFlDlg = new System.Windows.Forms.SaveFileDialog();
             string dskPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory);
-            saveFlDlg.FileName = nowTime;
+            saveFlDlg.FileName = defaultFileName;
             saveFlDlg.InitialDirectory = dskPath;
             saveFlDlg.Filter = "XML File(*.config)|*.config";
             saveFlDlg.FilterIndex = 1;
@@ -248,14 +247,13 @@ namespace xf074Appli
         private void Load_Button_Click(object sender, EventArgs e)
         {
             string getStg;
-            string nowTime = "";
 
             string targetStg = "</" + Properties.Set_Cnt.Default.GetType().FullName + ">";
 
             // ダイアログ表示
             System.Windows.Forms.OpenFileDialog loadFlDlg = new System.Windows.Forms.OpenFileDialog();
             string dskPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory);
-            loadFlDlg.FileName = nowTime;
+            loadFlDlg.FileName = "";
             loadFlDlg.InitialDirectory = dskPath;
             loadFlDlg.Filter = "XML File(*.config)|*.config";
             loadFlDlg.FilterIndex = 1;

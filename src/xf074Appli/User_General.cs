@@ -14,10 +14,10 @@ namespace xf074Appli
     {
         #region フィールド
 
+        private Form_main f_main;
         /// <summary>
         /// f_set is the settings window that a reset closes.
         /// </summary>
-        private Form_main f_main;
         private Form_set f_set;
         private Communication.Comport com = new Communication.Comport();
 
@@ -162,12 +162,12 @@ namespace xf074Appli
                 //設定ファイルの削除
                 f_main.SetCntReset();
                 //調整設定ファイルの削除
-                string user_settings
+                string cont_settings_path
                     = Application.UserAppDataPath + "\\cont_settings.xml";
                 // The adjustment grid is reset only when the file existed and was deleted.
-                if (System.IO.File.Exists(user_settings))
+                if (System.IO.File.Exists(cont_settings_path))
                 {
-                    System.IO.File.Delete(user_settings);
+                    System.IO.File.Delete(cont_settings_path);
                     f_main.f_diff.dataGridView_Reset();
                 }
                 //全体のコントロールの初期化

@@ -684,7 +684,7 @@ namespace xf074Appli
             // Ana_Vol_WNo is the next slot to overwrite, which is the oldest entry. Starting there
             // lists the four slots from oldest to newest. It must be 0..3, or the AnyVol indexing
             // throws.
-            int pCHKNO = Set_Cnt.Default.Ana_Vol_WNo;
+            int slot = Set_Cnt.Default.Ana_Vol_WNo;
 
 
             // Removes everything after the two fixed items. With 5 items, j runs 3, 2, 1, giving
@@ -703,23 +703,23 @@ namespace xf074Appli
             for (i = 0; i < 4; i++)                                         /* 特定クランプ値を最後の4箇所に登録 */
             {
                 // A slot holding 0 counts as empty and is not listed.
-                if (AnyVol[pCHKNO] != 0)                                    /* If(任意クランプ値) exist】クランプ値の０は、無いとする */
+                if (AnyVol[slot] != 0)                                      /* If(任意クランプ値) exist】クランプ値の０は、無いとする */
                 {
                     // Entries equal to a fixed item or an earlier entry at five significant digits
                     // are skipped.
-                    if (CheckVol_Combo(AnyVol[pCHKNO]) == true)             /* If(未登録) クランプ値チェック */
+                    if (CheckVol_Combo(AnyVol[slot]) == true)               /* If(未登録) クランプ値チェック */
                     {
-                        Vol_Combo.Items.Add(AnyVol[pCHKNO].ValueToString("0.0000E+00")); /* 最後に読込値登録 */
+                        Vol_Combo.Items.Add(AnyVol[slot].ValueToString("0.0000E+00")); /* 最後に読込値登録 */
                     }
                 }
                 // Wraps 3 back to 0, so the four passes visit every slot once.
-                if (pCHKNO < 3)                                             /* FiFo形 */
+                if (slot < 3)                                               /* FiFo形 */
                 {
-                    pCHKNO++;
+                    slot++;
                 }
                 else
                 {
-                    pCHKNO = 0;
+                    slot = 0;
                 }
             }
         }

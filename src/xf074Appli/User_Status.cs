@@ -73,7 +73,7 @@ namespace xf074Appli
     		if(Properties.Set_Cnt.Default.Meas_Mode == (int)Define.MEAS_MODE.ANABACK){
     			SetLblSingle(Properties.Set_Cnt.Default.Ana_Single);
      			SetCntLblVisible(true);
-    			// Entering background analysis clears the counts from any earlier run.
+    			// Entering saved-data analysis clears the counts from any earlier run.
     			this.FCnt_Lbl.Text = this.MCnt_Lbl.Text = "";
     		}else{
      			SetCntLblVisible(false);
