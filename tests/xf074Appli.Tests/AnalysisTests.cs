@@ -11,9 +11,9 @@ using Xunit;
 namespace xf074Appli.Tests
 {
     /// <summary>
-    /// The measurement with analysis that runs behind the licence check: J20, the standard sample,
-    /// with its reading, fit and consistency errors and J45's debug CSV; the basic-data file read
-    /// back and the measurement row written from it (Start, J7, asks the key again and without it
+    /// The measurement with analysis that runs behind the licence check: the standard sample,
+    /// with its reading, fit and consistency errors and the debug CSV; the basic-data file read
+    /// back and the measurement row written from it (Start asks the key again and without it
     /// closes the window; StartTests).
     /// </summary>
     public class AnalysisTests : IDisposable

@@ -11,10 +11,10 @@ using Xunit;
 namespace xf074Appli.Tests
 {
     /// <summary>
-    /// AUTO mode (J4, J6, J33-J38): another program drives the main window through empty status
+    /// AUTO mode: another program drives the main window through empty status
     /// files in the working folder. The licence stand-in refuses, so a test reads the start-up files
     /// as Form_main's constructor does for the AUTO level, sets usbkey_id to 1 and shows the window,
-    /// whose Load does the rest. Start (J33, J34) checks the key again and
+    /// whose Load does the rest. Start checks the key again and
     /// without it closes the window, so no measurement is started here.
     /// </summary>
     public class AutoModeTests : IDisposable

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace xf074Appli.Tests
 {
-    /// <summary>The instrument jobs (J6, J16-J19, J30, J39-J41) against its stand-in.</summary>
+    /// <summary>The instrument jobs against its stand-in.</summary>
     public class InstrumentTests : IDisposable
     {
         // Output folder; the paths keep the program's backslash before the file name (MONO_IOMAP).

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace xf074Appli.Tests
 {
-    /// <summary>J21: the Language menu saves the choice and restarts; the restarted program speaks it.</summary>
+    /// <summary>The Language menu saves the choice and restarts; the restarted program speaks it.</summary>
     public class LanguageTests
     {
         public LanguageTests()

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace xf074Appli.Tests
 {
-    /// <summary>Main-window jobs that need no instrument (J2, J3, J5, J10, J11, J14, J22-J26, J43, J44).</summary>
+    /// <summary>Main-window jobs that need no instrument.</summary>
     public class MainWindowTests
     {
         public MainWindowTests()

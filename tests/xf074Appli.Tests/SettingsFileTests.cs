@@ -6,7 +6,7 @@ using Xunit;
 
 namespace xf074Appli.Tests
 {
-    /// <summary>J29: the File tab exports the settings and the multi-condition table, and imports them.</summary>
+    /// <summary>The File tab exports the settings and the multi-condition table, and imports them.</summary>
     public class SettingsFileTests
     {
         public SettingsFileTests()

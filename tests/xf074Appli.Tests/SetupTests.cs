@@ -6,7 +6,7 @@ using Xunit;
 
 namespace xf074Appli.Tests
 {
-    /// <summary>Setup > Operation conditions: Form_set and its tabs (J15, J27-J31), Form_diff (J42).</summary>
+    /// <summary>Setup > Operation conditions: Form_set and its tabs, Form_diff.</summary>
     public class SetupTests
     {
         public SetupTests()
