@@ -204,8 +204,9 @@ namespace xf074Appli
         /// <returns>bool 判定結果</returns>
         public static bool ResultsPath(string str)
         {
-            // use_default is true while the default path is in use; the method returns !use_default, so it
-            // reports false when it falls back to the default even though a path was still stored.
+            // use_default is true while the default path is in use; the method returns !use_default,
+            // so it reports false when it falls back to the default even though a path was still
+            // stored.
             bool use_default = true;
             // 文字列(空)の場合、デフォルトの文字列を設定
             if (str == "")
